@@ -1,0 +1,108 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Belrolio.BLL;
+using Belrolio.Model;
+
+namespace Belrolio
+{
+    public class Add2 : Belrolio.UI.BasePage
+    {
+        protected TextBox txtTitle;
+        protected RequiredFieldValidator RequiredFieldValidator1;
+        protected DropDownList ddlCategory;
+        protected TextBox txtURL;
+        protected TextBox txtPrice;
+        protected RequiredFieldValidator RequiredFieldValidator3;
+        protected TextBox txtQQ;
+        protected TextBox txtMail;
+        protected TextBox txtTel;
+        protected TextBox txtTags;
+        protected Button btnAdd;
+        protected ObjectDataSource ObjectDataSource1;
+
+        protected void btnAdd_Click(object sender, EventArgs e)
+        {
+            Belrolio.BLL.Product bll = new BLL.Product();
+            Belrolio.BLL.ProductTag bllTag = new BLL.ProductTag();
+
+            int productid = bll.GetNewID();
+
+            string title = this.txtTitle.Text;
+            string catetoryID = this.ddlCategory.SelectedValue;
+            string url = this.txtURL.Text;
+            string description = Request["description"];
+            string price = this.txtPrice.Text;
+            string qq = this.txtQQ.Text;
+            string tel = this.txtTel.Text;
+            string email = this.txtMail.Text;
+
+            //tags TagIDS TagNames 
+            string TagIDS = "";
+            string TagNames = "";
+
+            string strTags = this.txtTags.Text.Trim();
+            string[] aryTags = Global.TagsSplit(strTags);
+            foreach (string s in aryTags)
+            {
+                if (!string.IsNullOrEmpty(s))
+                {
+                    TagIDS += "0|";
+                    TagNames += s + "|";
+                }
+            }
+            if (TagIDS.EndsWith("|")) TagIDS = TagIDS.Substring(0, TagIDS.Length - 1);
+            if (TagNames.EndsWith("|")) TagNames = TagNames.Substring(0, TagNames.Length - 1);
+            TagIDS = bllTag.Add(TagIDS, TagNames, productid);
+            //tags TagIDS TagNames 
+
+            Belrolio.Model.Product model = new Model.Product();
+
+            model.Title = title;
+            model.CategoryID = int.Parse(catetoryID);
+            model.DemoURL = url;
+            model.Description = description;
+            model.Price = int.Parse(price);
+            model.Status = -1;
+            model.QQ = qq;
+            model.Tel = tel;
+            model.EMail = email;
+            model.TagIDs = TagIDS;
+            model.TagNames = TagNames;
+            model.ProductID = productid;
+            model.PathURL = Belrolio.BLL.Product.GetPath(productid);
+            model.IP = Common.Tools.GetIP();
+            model.IsAsk = true;
+            model.UserName = Belrolio.Global.UserName;
+            //添加到本地库
+            bll.Add(model);
+
+            if (Global.IsUnion)
+            {
+                bll.ServerAdd(model);
+            }
+
+            Common.Tools.ShowMessage("您的求购信息已经添加成功，待管理员审核后才能显示！", "/Add2.aspx");
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                if (Global.UserID != 0)
+                {
+                    //读取用户信息
+                    Belrolio.BLL.User bllUser = new BLL.User();
+                    Belrolio.Model.User modelUser = bllUser.GetModelByCache(Global.UserID, false);
+                    this.txtQQ.Text = modelUser.QQ;
+                    this.txtTel.Text = modelUser.Tel;
+                    this.txtMail.Text = modelUser.Email;
+                }
+            }
+        }
+    }
+}
