@@ -11,11 +11,9 @@ using Belrolio.Common;
 
 namespace Belrolio.UserControl
 {
-    public partial class BasicList : Belrolio.UI.BasePageControl
+    public partial class BasicList
     {
-        public List<ProductBase> Products;
         public string CssText = "l_list";
-        public bool UpdateTimeShow = true;
         protected string UpdateTime()
         {
             string r = "";

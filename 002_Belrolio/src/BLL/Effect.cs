@@ -8,7 +8,7 @@ namespace Belrolio.BLL
     /// </summary>
     public class Effect
     {
-        private readonly IDAL.IEffect dal = DALFactory.DataAccess.CreateEffects();
+        private readonly IDAL.IEffect dal = DALFactory.DataAccess.CreateEffect();
         public Effect()
         { }
         #region  BasicMethod

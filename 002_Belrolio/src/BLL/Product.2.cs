@@ -12,122 +12,9 @@ namespace Belrolio.BLL
 	/// <summary>
 	/// Product
 	/// </summary>
-	public class Product
+	public partial class Product
 	{
-		private readonly IProduct dal = DataAccess.CreateProduct();
-		public Product()
-		{}
 		#region  BasicMethod
-
-		/// <summary>
-		/// 得到最大ID
-		/// </summary>
-		public int GetNewID()
-		{
-			return dal.GetNewID();
-		}
-        /// <summary>
-        /// 静态化路径
-        /// </summary>
-        /// <param name="id">ID</param>
-        public static string GetPath(int id)
-        {
-            return "/" + (id / 1000) + "/" + (id % 1000) + "/";
-        }
-        /// <summary>
-        /// 静态化
-        /// </summary>
-        /// <param name="id">ID</param>
-        public static void SaveStatic(int id)
-        {
-            Tools.SaveURL("/show.aspx?i=" + id.ToString(), GetPath(id));
-        }
-        /// <summary>
-        /// 转为XML
-        /// </summary>
-        /// <param name="p">实体</param>
-        /// <returns>XmlDocument</returns>
-        public static XmlDocument ToXML(Belrolio.Model.Product p)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml("<root/>");
-            // 获取类的属性及值
-            Type t = p.GetType();
-            System.Reflection.PropertyInfo[] props = t.GetProperties();
-            foreach (System.Reflection.PropertyInfo pp in props)
-            {
-                object o = pp.GetValue(p, null);
-                if (o != null)
-                {
-                    doc.DocumentElement.AppendChild(doc.CreateElement(pp.Name.ToLower()));
-                    doc.DocumentElement.LastChild.InnerText = o.ToString();
-                }
-            }
-            return doc;
-        }
-        /// <summary>
-        /// 集群更新
-        /// </summary>
-        /// <param name="model"></param>
-        public void ServerAdd(Belrolio.Model.Product model)
-        {
-            Belrolio.ServerUnion.Ent union = new Belrolio.ServerUnion.Ent();
-            XmlDocument doc = Belrolio.BLL.Product.ToXML(model);
-            doc.DocumentElement.AppendChild(doc.CreateElement("action"));
-            doc.DocumentElement.LastChild.InnerText = "add";
-            doc.DocumentElement.AppendChild(doc.CreateElement("siteurl"));
-            doc.DocumentElement.LastChild.InnerText = Config.SiteConfig.Instance.ConfigInfo.SiteUrl;
-            union.Act(doc);
-        }
-        /// <summary>
-        /// 删除静态
-        /// </summary>
-        /// <param name="productid">ID</param>
-        public static void DelStatic(int productid)
-        {
-            FileOperate.DeletePath(GetPath(productid));
-        }
-		/// <summary>
-		/// 增加一条数据
-		/// </summary>
-		public void Add(Belrolio.Model.Product model)
-		{
-			dal.Add(model);
-		}
-
-		/// <summary>
-		/// 增加一次点击
-		/// </summary>
-		public int UpdateHits(int id)
-		{
-			return dal.UpdateHits(id);
-		}
-
-		/// <summary>
-		/// 更新一条数据
-		/// </summary>
-		public void Update(Belrolio.Model.Product model)
-		{
-			dal.Update(model);
-		}
-
-		/// <summary>
-		/// 删除一条数据
-		/// </summary>
-		public void Delete(int ProductID)
-		{
-			
-			dal.Delete(ProductID);
-		}
-
-		/// <summary>
-		/// 得到一个对象实体
-		/// </summary>
-		public Belrolio.Model.Product GetModel(int ProductID)
-		{
-			
-			return dal.GetModel(ProductID);
-		}
 
 		/// <summary>
 		/// 得到一个对象实体，从缓存中
@@ -150,30 +37,6 @@ namespace Belrolio.BLL
 				catch{}
 			}
 			return (Belrolio.Model.Product)objModel;
-		}
-
-		/// <summary>
-		/// 获得数据列表
-		/// </summary>
-		public DataSet GetList(int count,string flds,string strWhere,string strOrder)
-		{
-			return dal.GetList(count,flds, strWhere ,strOrder);
-		}
-		/// <summary>
-		/// 获得数据列表
-		/// </summary>
-		public List<Belrolio.Model.ProductBase> GetModelBaseListByTagID(int TagID, int count)
-		{
-			DataSet ds = dal.GetListByTagID(TagID, count, "a.title,a.updatetime,a.productid,a.price,a.username,a.pathurl,a.imgUrl,a.tagids,a.tagnames,a.isfree,a.IsAsk", "a.status>-1", "a.UpdateTime desc");
-			return DsToProductBase(ds);
-		}
-		/// <summary>
-		/// 获得数据列表
-		/// </summary>
-		public List<Belrolio.Model.ProductBase> GetModelBaseList(int count,string strWhere,string strOrder)
-		{
-			DataSet ds=GetList(count,"title,updatetime,productid,price,username,pathurl,imgUrl,tagids,tagnames,isfree,IsAsk",strWhere,strOrder);
-			return DsToProductBase(ds);
 		}
 		/// <summary>
 		/// 获得数据列表
@@ -235,7 +98,7 @@ namespace Belrolio.BLL
 		/// </summary>
 		public List<Belrolio.Model.Product> GetModelList(string strWhere)
 		{
-			DataSet ds=GetList(0,"*",strWhere,"UpdateTime");
+			DataSet ds=dal.GetList(0,"*",strWhere,"UpdateTime");
 			return DsToModelList(ds);
 		}
 		/// <summary>
@@ -348,14 +211,7 @@ namespace Belrolio.BLL
 		/// </summary>
 		public DataSet GetAllList()
 		{
-			return GetList(0,"*","","");
-		}
-		/// <summary>
-		/// 分页获取模型列表
-		/// </summary>
-		public List<Belrolio.Model.Product> GetList(int PageSize,int PageIndex,string strWhere,string strOrder)
-		{
-			return DsToModelList(dal.GetList(PageSize,PageIndex,strWhere,strOrder));
+			return dal.GetList(0,"*","","");
 		}
 		/// <summary>
 		/// 分页获取模型列表
@@ -363,13 +219,6 @@ namespace Belrolio.BLL
 		public List<Belrolio.Model.Product> GetList(int PageSize,int PageIndex,string strWhere)
 		{
 			return DsToModelList(dal.GetList(PageSize,PageIndex,strWhere,""));
-		}
-		/// <summary>
-		/// 获取查询结果总行数
-		/// </summary>
-		public int GetCount(string strWhere)
-		{
-			return dal.GetCount(strWhere);
 		}
 
 		#endregion  BasicMethod

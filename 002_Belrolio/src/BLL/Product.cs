@@ -11,7 +11,7 @@ namespace Belrolio.BLL
 	/// <summary>
 	/// Product
 	/// </summary>
-	public class Product
+	public partial class Product
 	{
 		private readonly IProduct dal = DataAccess.CreateProduct();
         private readonly string MODEL_BASE = "title,updatetime,productid,price,username,pathurl,imgUrl,tagids,tagnames,isfree,IsAsk";

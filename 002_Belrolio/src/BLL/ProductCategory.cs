@@ -7,7 +7,7 @@ namespace Belrolio.BLL
     /// <summary>
     /// 业务逻辑类:ProductCategory
     /// </summary>
-    public class ProductCategory
+    public partial class ProductCategory
     {
         private readonly IDAL.IProductCategory dal = DALFactory.DataAccess.CreateProductCategory();
         public static bool Dirty = false;//生成静态页用到的修改标记,

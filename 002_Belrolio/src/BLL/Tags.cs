@@ -68,18 +68,18 @@ namespace Belrolio.BLL
         /// <summary>
 		/// 获得数据列表
 		/// </summary>
-		public List<Tag> GetModelList(int count, string strWhere, string strOrder)
+		public List<Belrolio.Model.Tag> GetModelList(int count, string strWhere, string strOrder)
 		{
 			if (string.IsNullOrEmpty(strOrder))
 				strOrder = "TagNum desc,tagid desc";
 			DataSet ds = dal.GetList(count, strWhere, strOrder);
-			List<Tag> list = new List<Tag>();
+			List<Belrolio.Model.Tag> list = new List<Belrolio.Model.Tag>();
 			int n = ds.Tables[0].Rows.Count;
 			if (n > 0)
 			{
 				for (int i = 0; i < n; i++)
 				{
-					Belrolio.Model.Tag m = new Tag();
+					Belrolio.Model.Tag m = new Belrolio.Model.Tag();
 					if (ds.Tables[0].Rows[i]["AddTime"].ToString() != "")
 					{
 						m.AddTime = DateTime.Parse(ds.Tables[0].Rows[i]["AddTime"].ToString());

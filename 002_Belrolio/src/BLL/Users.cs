@@ -106,15 +106,15 @@ namespace Belrolio.BLL
 		/// <summary>
 		/// 获得数据列表
 		/// </summary>
-		List<User> DsToModelList(DataSet ds)
+		List<Belrolio.Model.User> DsToModelList(DataSet ds)
 		{
-			List<User> ms=new List<User>();
+			List<Belrolio.Model.User> ms=new List<Belrolio.Model.User>();
 			int rowsCount=ds.Tables[0].Rows.Count;
 			if (rowsCount > 0)
 			{
 				for (int i = 0; i < rowsCount; i++)
 				{
-					User m=new User();
+					Belrolio.Model.User m=new Belrolio.Model.User();
 					m.Address=ds.Tables[0].Rows[i]["Address"].ToString();
 					m.Answer=ds.Tables[0].Rows[i]["Answer"].ToString();
 					if (ds.Tables[0].Rows[i]["Balance"].ToString() != "")
@@ -161,7 +161,7 @@ namespace Belrolio.BLL
 		/// <summary>
 		/// 分页获取数据列表
 		/// </summary>
-		public List<User> GetList(int PageSize,int PageIndex,string strWhere,string strOrder)
+		public List<Belrolio.Model.User> GetList(int PageSize,int PageIndex,string strWhere,string strOrder)
 		{
 			DataSet ds = dal.GetList(PageSize, PageIndex, strWhere, strOrder);
             return DsToModelList(ds);

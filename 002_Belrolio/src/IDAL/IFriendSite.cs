@@ -6,7 +6,7 @@ namespace Belrolio.IDAL
     /// <summary>
     /// 接口层FriendSite 的摘要说明
     /// </summary>
-    public interface IFriendSite
+    public partial interface IFriendSite
     {
         /// <summary>
         /// 获得新的自动编号

@@ -5,7 +5,7 @@ namespace Belrolio.IDAL
 	/// <summary>
 	/// 接口层Order
 	/// </summary>
-	public interface IOrder
+	public partial interface IOrder
 	{
 		int GetNewID();
 		bool Exists(int OrderID);

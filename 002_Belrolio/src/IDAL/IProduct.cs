@@ -5,7 +5,7 @@ namespace Belrolio.IDAL
 	/// <summary>
 	/// 接口层Product
 	/// </summary>
-	public interface IProduct
+	public partial interface IProduct
 	{
 		int GetNewID();
 		void Add(Belrolio.Model.Product model);

@@ -5,7 +5,7 @@ namespace Belrolio.Model
     /// <summary>
     /// 公告(Announce)
     /// </summary>
-    public class Announce
+    public partial class Announce
     {
         /// <summary>
         /// Dates that are never set, for example when ToAnnounce meets an empty column, stay at

@@ -4,7 +4,7 @@ namespace Belrolio.Model
     /// <summary>
     /// 免费记录表
     /// </summary>
-    public class Free
+    public partial class Free
     {
         private int id;
         private DateTime addTime;

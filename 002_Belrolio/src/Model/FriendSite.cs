@@ -5,7 +5,7 @@ namespace Belrolio.Model
     /// <summary>
     /// 实体类FriendSite 。(属性说明自动提取数据库字段的描述信息)
     /// </summary>
-    public class FriendSite
+    public partial class FriendSite
     {
         public FriendSite()
         { }

@@ -5,7 +5,7 @@ namespace Belrolio.Model
     /// <summary>
     /// Product:实体类(属性说明自动提取数据库字段的描述信息)
     /// </summary>
-    public class Product : ProductBase
+    public partial class Product : ProductBase
     {
         public Product()
         { }

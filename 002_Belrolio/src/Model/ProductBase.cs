@@ -2,7 +2,7 @@ using System;
 
 namespace Belrolio.Model
 {
-    public class ProductBase
+    public partial class ProductBase
     {
         public ProductBase()
         { }

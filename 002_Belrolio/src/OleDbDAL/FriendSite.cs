@@ -10,7 +10,7 @@ namespace Belrolio.OleDbDAL
 	/// <summary>
 	/// 数据访问类:FriendSite
 	/// </summary>
-	public class FriendSite:IFriendSite
+	public partial class FriendSite:IFriendSite
 	{
 		public FriendSite()
 		{}

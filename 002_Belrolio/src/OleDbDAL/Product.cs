@@ -10,7 +10,7 @@ namespace Belrolio.OleDbDAL
 	/// <summary>
 	/// 数据访问类:Product
 	/// </summary>
-	public class Product: IProduct
+	public partial class Product: IProduct
 	{
 		public Product()
 		{}

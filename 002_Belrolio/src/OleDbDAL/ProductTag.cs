@@ -11,7 +11,7 @@ namespace Belrolio.OleDbDAL
 
 
 
-    public class ProductTag : IProductTag
+    public class ProductTag : IProductTag, IProductTags
     {
         public ProductTag()
         { }
@@ -27,8 +27,9 @@ namespace Belrolio.OleDbDAL
             string[] names = tagNames.Split('|');
             StringBuilder x = new StringBuilder();
             Tag tagBll = new Tag();
-            for (int i = 0; i < ids.Length; i++)
+            for (int i = 0; i < names.Length; i++)
             {
+                if (names[i].Trim() == "") continue;
                 //是旧的ID
                 Belrolio.Model.Tag x1=tagBll.GetModel(names[i]);
                 if (x1.TagID == 0)
@@ -90,7 +91,7 @@ namespace Belrolio.OleDbDAL
             strSql.Append("ProductID=@ProductID,");
             strSql.Append("TagID=@TagID,");
             strSql.Append("UserName=@UserName");
-            strSql.Append(" where ");
+            strSql.Append(" where ProductID=@ProductID and TagID=@TagID ");
             OleDbParameter[] parameters = {
 					new OleDbParameter("@AddTime", OleDbType.Date),
 					new OleDbParameter("@ProductID", OleDbType.Integer,4),

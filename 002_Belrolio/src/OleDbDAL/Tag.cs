@@ -11,7 +11,7 @@ namespace Belrolio.OleDbDAL
 	/// <summary>
     /// 数据访问类:Tag
 	/// </summary>
-	public class Tag :ITag
+	public class Tag :ITag, ITags
 	{
 		public Tag()
 		{}
@@ -149,6 +149,15 @@ namespace Belrolio.OleDbDAL
 		/// </summary>
         public List<Belrolio.Model.Tag> GetList(int count, string strWhere, string strOrder)
 		{
+            OleDbDataReader dr = DbHelperOle.ExecuteReader(ListSql(count, strWhere, strOrder));
+            return DataReaderToModel.TagList(dr);
+		}
+        System.Data.DataSet ITags.GetList(int count, string strWhere, string strOrder)
+        {
+            return DbHelperOle.Query(ListSql(count, strWhere, strOrder));
+        }
+        private string ListSql(int count, string strWhere, string strOrder)
+		{
 			StringBuilder strSql=new StringBuilder();
             strSql.Append("select ");
             if (count != 0)
@@ -165,13 +174,21 @@ namespace Belrolio.OleDbDAL
             {
                 strSql.Append(" order by " + strOrder);
             }
-            OleDbDataReader dr = DbHelperOle.ExecuteReader(strSql.ToString());
-           return DataReaderToModel.TagList(dr);
+            return strSql.ToString();
 		}
         /// <summary>
         /// 获得前几行数据，分页模式
         /// </summary>
         public List<Belrolio.Model.Tag> GetList(int PageSize, int PageIndex, string strWhere, string strOrder)
+        {
+            OleDbDataReader dr = DbHelperOle.ExecuteReader(ListSql(PageSize, PageIndex, strWhere, strOrder));
+            return DataReaderToModel.TagList(dr);
+        }
+        System.Data.DataSet ITags.GetList(int PageSize, int PageIndex, string strWhere, string strOrder)
+        {
+            return DbHelperOle.Query(ListSql(PageSize, PageIndex, strWhere, strOrder));
+        }
+        private string ListSql(int PageSize, int PageIndex, string strWhere, string strOrder)
         {
             if (string.IsNullOrEmpty(strOrder))
             {
@@ -202,8 +219,7 @@ namespace Belrolio.OleDbDAL
             {
                 strSql.Append(" 1=1 " + " order by " + strOrder);
             }
-            OleDbDataReader dr = DbHelperOle.ExecuteReader(strSql.ToString());
-            return DataReaderToModel.TagList(dr);
+            return strSql.ToString();
           }
         public int GetCount(string strWhere)
         {
