@@ -76,6 +76,26 @@ namespace Belrolio.Tests
             return client.GetAsync(path).Result.Content.ReadAsStringAsync().Result;
         }
 
+        /// <summary>
+        /// Posts a WebForms page back as a browser does: the hidden fields the page gave (__VIEWSTATE,
+        /// __EVENTVALIDATION, ...) and then the given name/value pairs (a button's name and text, the inputs).
+        /// </summary>
+        public HttpResponseMessage PostBack(HttpClient client, string path, string html, params string[] nameValues)
+        {
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (Match input in Regex.Matches(html, "<input[^>]*type=\"hidden\"[^>]*>", RegexOptions.IgnoreCase))
+            {
+                Match name = Regex.Match(input.Value, "name=\"([^\"]*)\"");
+                Match value = Regex.Match(input.Value, "value=\"([^\"]*)\"");
+                if (name.Success) fields[name.Groups[1].Value] = WebUtility.HtmlDecode(value.Groups[1].Value);
+            }
+            for (int i = 0; i + 1 < nameValues.Length; i += 2)
+            {
+                fields[nameValues[i]] = nameValues[i + 1];
+            }
+            return client.PostAsync(path, new FormUrlEncodedContent(fields)).Result;
+        }
+
         public void Dispose()
         {
             if (host != null && !host.HasExited)
