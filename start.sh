@@ -36,6 +36,31 @@ rewrites=$(cd "$site" && find . -type f \( -iname '*.aspx' -o -iname '*.ashx' -o
   -not -path './bin/*' -not -path './obj/*' | sed 's#^\.##' | while read -r f; do
   printf '    rewrite "(?i)^%s$" "%s" last;\n' "${f//./\\.}" "$f"; done)
 
+cat > "$run/fastcgi.conf" <<EOF
+fastcgi_split_path_info (?i)^(.+?\.(?:aspx|ashx|asmx|axd))(/.*)?$;
+fastcgi_pass unix:$sock;
+fastcgi_param SCRIPT_NAME \$fastcgi_script_name;
+fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+fastcgi_param PATH_INFO \$fastcgi_path_info;
+fastcgi_param QUERY_STRING \$query_string;
+fastcgi_param REQUEST_METHOD \$request_method;
+fastcgi_param CONTENT_TYPE \$content_type;
+fastcgi_param CONTENT_LENGTH \$content_length;
+fastcgi_param REQUEST_URI \$request_uri;
+fastcgi_param DOCUMENT_URI \$document_uri;
+fastcgi_param DOCUMENT_ROOT \$document_root;
+fastcgi_param SERVER_PROTOCOL \$server_protocol;
+fastcgi_param GATEWAY_INTERFACE CGI/1.1;
+fastcgi_param SERVER_SOFTWARE nginx/\$nginx_version;
+fastcgi_param REMOTE_ADDR \$remote_addr;
+fastcgi_param REMOTE_PORT \$remote_port;
+fastcgi_param SERVER_ADDR \$server_addr;
+fastcgi_param SERVER_PORT \$server_port;
+fastcgi_param SERVER_NAME \$server_addr;
+# Keep the port in Host, so that absolute URLs and redirects built by ASP.NET point back here.
+fastcgi_param HTTP_HOST \$http_host;
+EOF
+
 cat > "$run/nginx.conf" <<EOF
 $( [ "$(id -u)" = 0 ] && echo 'user root;' )
 worker_processes 1;
@@ -63,30 +88,15 @@ $rewrites
     # Never serve code, data or settings.
     location ~* ^/(bin|app_data|config)(/|$) { return 403; }
     location ~* \.(cs|config|csproj|pdb|asax|ascx|master)$ { return 403; }
+    # Stand-ins for outside services (stubs/), a second application of the same Mono server.
+    location ^~ /stubs/ {
+      root "$here";
+      location ~* \.(aspx|ashx|asmx|axd)(/|$) { include $run/fastcgi.conf; }
+      location ~* \.(cs|config)$ { return 403; }
+    }
     # ASP.NET endpoints (any case, with query string or path info) go to Mono.
     location ~* \.(aspx|ashx|asmx|axd)(/|$) {
-      fastcgi_split_path_info (?i)^(.+?\.(?:aspx|ashx|asmx|axd))(/.*)?$;
-      fastcgi_pass unix:$sock;
-      fastcgi_param SCRIPT_NAME \$fastcgi_script_name;
-      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
-      fastcgi_param PATH_INFO \$fastcgi_path_info;
-      fastcgi_param QUERY_STRING \$query_string;
-      fastcgi_param REQUEST_METHOD \$request_method;
-      fastcgi_param CONTENT_TYPE \$content_type;
-      fastcgi_param CONTENT_LENGTH \$content_length;
-      fastcgi_param REQUEST_URI \$request_uri;
-      fastcgi_param DOCUMENT_URI \$document_uri;
-      fastcgi_param DOCUMENT_ROOT \$document_root;
-      fastcgi_param SERVER_PROTOCOL \$server_protocol;
-      fastcgi_param GATEWAY_INTERFACE CGI/1.1;
-      fastcgi_param SERVER_SOFTWARE nginx/\$nginx_version;
-      fastcgi_param REMOTE_ADDR \$remote_addr;
-      fastcgi_param REMOTE_PORT \$remote_port;
-      fastcgi_param SERVER_ADDR \$server_addr;
-      fastcgi_param SERVER_PORT \$server_port;
-      fastcgi_param SERVER_NAME \$server_addr;
-      # Keep the port in Host, so that absolute URLs and redirects built by ASP.NET point back here.
-      fastcgi_param HTTP_HOST \$http_host;
+      include $run/fastcgi.conf;
     }
   }
 }
@@ -95,7 +105,7 @@ EOF
 # Mono: backslash paths (MONO_IOMAP), its own temp folder (Temporary ASP.NET Files) and a writable HOME.
 cd "$site"
 MONO_IOMAP=all TMPDIR="$run/tmp" HOME="$run/home" setsid fastcgi-mono-server4 \
-  --applications=/:"$site" --socket=unix --filename="$sock" \
+  --applications=/:"$site",/stubs:"$here/stubs" --socket=unix --filename="$sock" \
   --logfile="$run/fastcgi.log" --loglevels=Standard </dev/null &
 pids+=($!)
 setsid nginx -p "$run" -c "$run/nginx.conf" -e "$run/error.log" </dev/null &

@@ -30,6 +30,8 @@ namespace Belrolio.Tests
             Url = "http://127.0.0.1:" + Port;
             string config = Path.Combine(SiteDir, "config", "Site.config");
             File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<SiteUrl>[^<]*</SiteUrl>", "<SiteUrl>" + Url + "</SiteUrl>"));
+            string web = Path.Combine(SiteDir, "web.config");
+            File.WriteAllText(web, File.ReadAllText(web).Replace("127.0.0.1:8080", "127.0.0.1:" + Port));
             UseDatabase(Path.Combine(SiteDir, "App_Data", "Belrolio.mdb"));
         }
 
