@@ -34,7 +34,9 @@ trap 'exit 143' TERM HUP
 # Index.aspx, /user/ for User/): map every page, case-insensitively, to its name on disk.
 rewrites=$(cd "$site" && find . -type f \( -iname '*.aspx' -o -iname '*.ashx' -o -iname '*.asmx' \) \
   -not -path './bin/*' -not -path './obj/*' | sed 's#^\.##' | while read -r f; do
-  printf '    rewrite "(?i)^%s$" "%s" last;\n' "${f//./\\.}" "$f"; done)
+  printf '    rewrite "(?i)^%s$" "%s" last;\n' "${f//./\\.}" "$f"
+  # a sub-folder's index.aspx is its default page (/user/ -> /User/Index.aspx)
+  [[ ${f,,} == /*/index.aspx ]] && printf '    rewrite "(?i)^%s/?$" "%s" last;\n' "${f%/*}" "$f"; done)
 
 cat > "$run/fastcgi.conf" <<EOF
 fastcgi_split_path_info (?i)^(.+?\.(?:aspx|ashx|asmx|axd))(/.*)?$;

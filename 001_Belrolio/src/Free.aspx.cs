@@ -68,7 +68,7 @@ namespace Belrolio
 			Belrolio.Model.User user = bll.GetModel(txtUserName.Text.Trim());
 
 			//该用户存在，密码正确
-			if (user.UserID == 0 || Belrolio.Common.DEncrypt.DESEncrypt.Encrypt(txtPassWord.Text.Trim()) == user.Password)
+			if (user.UserID == 0 || Belrolio.Common.DEncrypt.DESEncrypt.Encrypt(txtPassWord.Text) == user.Password)
 			{
 				//用户不存在，进行注册操作
 				if (user.UserID == 0)
@@ -95,7 +95,7 @@ namespace Belrolio
 				//登录信息存储
 				FormsAuthentication.SetAuthCookie(user.UserID.ToString(), true);
 				HttpCookie Cookie = new HttpCookie("12ymuser");
-				Cookie.Values["key"] = user.UserName;
+				Cookie.Values["key"] = Server.UrlEncode(user.UserName);
 				Cookie.Expires = System.DateTime.Now.AddMinutes(300);
 				Response.AppendCookie(Cookie);
 

@@ -67,7 +67,7 @@ namespace Belrolio
 
 			//“下一页”链接
 			string back = "/" + id.ToString() + "/";
-			if (id == 0) back = "/1/";
+			if (id == 0) back = "/List.aspx";
 			PageStr = Tools.PageStr(10, index, bll.GetCount(str), "/List.aspx?i=" + id.ToString(), back);
 		}
 	}

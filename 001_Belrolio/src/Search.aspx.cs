@@ -22,7 +22,7 @@ namespace Belrolio
 			int.TryParse(Request["i"], out c_id);
 			int index;
 			int.TryParse(Request["p"], out index);
-			string keyword = Server.UrlDecode(Request["k"]);
+			string keyword = Request["k"];
 
 			if (!string.IsNullOrEmpty(keyword))
 			{
@@ -34,7 +34,7 @@ namespace Belrolio
 				strWhere.Append("and CategoryID=" + c_id.ToString());
 			if (!string.IsNullOrEmpty(keyword))
 			{
-				strWhere.Append("and title like '%");
+				strWhere.Append(" and title like '%");
 				strWhere.Append(keyword.Replace("'", "''"));
 				strWhere.Append("%'");
 			}
@@ -46,7 +46,7 @@ namespace Belrolio
 			List1.Products = bll.GetList(10, index, strWhere.ToString(), "");
 
 			//“下一页”链接
-			PageStr = Tools.PageStr(10, index, bll.GetCount(strWhere.ToString()), "/Search.aspx?i=" + Request["i"] + "&k=" + Request["k"]);
+			PageStr = Tools.PageStr(10, index, bll.GetCount(strWhere.ToString()), "/Search.aspx?i=" + Request["i"] + "&k=" + HttpUtility.UrlEncode(Request["k"]));
 			Title = "关键词：" + keyword + Title;
             if (string.IsNullOrEmpty(keyword)) return;
 			//记录检索词

@@ -110,6 +110,8 @@ namespace Belrolio
             }
             else
             {
+                P = new Belrolio.Model.Product();//审核中的商品不对外显示
+                ClientScript.RegisterStartupScript(this.GetType(), "sdf", "alert('该商品已经不存在！');document.location='/'", true);
                 return;
             }
 

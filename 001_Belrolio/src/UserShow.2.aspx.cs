@@ -9,7 +9,7 @@ namespace Belrolio
 {
     public partial class UserShow : Belrolio.UI.BasePage 
     {
-        protected void Page_Load(object sender, EventArgs e)
+        protected void Page_Init(object sender, EventArgs e)
         {
             BLL.User u = new BLL.User(); Belrolio.Model.User m;
             int UserID;

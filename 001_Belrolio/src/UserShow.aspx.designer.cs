@@ -12,5 +12,6 @@ namespace Belrolio
         protected global::System.Web.UI.WebControls.Label txtBalance;
         protected global::System.Web.UI.WebControls.Label txtRegTime;
         protected global::System.Web.UI.WebControls.Label TxtLastLoginTime;
+        protected global::Belrolio.UserControl.BasicList BasicList1;
     }
 }

@@ -40,7 +40,7 @@ namespace Belrolio
 
                 Order bll = new Order();
                 Model.Order model = bll.GetModel((int)myPay.Sp_billno);
-                if (model.OrderID == 0) return;
+                if (model.OrderID == 0 || myPay.PayResult != 0) return;
                 if (model.PID.ToString() == myPay.Attach)
                 {
                     Product bllp = new Product();

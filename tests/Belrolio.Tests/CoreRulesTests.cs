@@ -61,7 +61,7 @@ namespace Belrolio.Tests
         public void MissingRowsComeBackAsObjectsWithIdZero()
         {
             Assert.Equal(0, new Product().GetModel(42).ProductID);
-            Assert.Equal(0, new User().GetModel("nobody").UserID);
+            Assert.Equal(0, new BLL.User().GetModel("nobody").UserID);
             Assert.Equal(0, new Order().GetModel(7).OrderID);
             Assert.Empty(new Product().GetModelBaseList(10, "status>-1", "productid"));
         }

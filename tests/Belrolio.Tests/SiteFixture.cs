@@ -53,13 +53,18 @@ namespace Belrolio.Tests
             host.ErrorDataReceived += delegate { };
             host.BeginOutputReadLine();
             host.BeginErrorReadLine();
-            for (int i = 0; i < 600; i++)
+            // ready when Mono answers behind nginx (502 until its socket takes requests)
+            using (HttpClient client = NewClient())
             {
-                try
+                for (int i = 0; i < 600; i++)
                 {
-                    using (TcpClient c = new TcpClient("127.0.0.1", Port)) return;
+                    try
+                    {
+                        if (client.GetAsync("/index.aspx").Result.StatusCode != HttpStatusCode.BadGateway) return;
+                    }
+                    catch (AggregateException) { }
+                    Thread.Sleep(100);
                 }
-                catch (SocketException) { Thread.Sleep(100); }
             }
             throw new Exception("the site did not start");
         }

@@ -72,7 +72,7 @@ namespace Belrolio.Admin
             DateTime beginDate, endDate;
             if (DateTime.TryParse(txtBeginDate.Text, out beginDate) && DateTime.TryParse(txtEndDate.Text, out endDate))
             {
-                CreateProduct(" and updatetime>=#" + beginDate.ToString("yyyy-MM-dd") + "# and updatetime<=#" + endDate.ToString("yyyy-MM-dd") + "# ");
+                CreateProduct(" and updatetime>=#" + beginDate.ToString("yyyy-MM-dd") + "# and updatetime<#" + endDate.AddDays(1).ToString("yyyy-MM-dd") + "# ");
             }
             Tools.ShowMessage("指定日期之间的详情页面生成成功！", "/Admin/create.aspx");
         }

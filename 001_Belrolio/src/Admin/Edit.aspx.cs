@@ -155,6 +155,7 @@ namespace Belrolio.Admin
 			{
 				model = bll.GetModel(id);
 			}
+			else model.ProductID = bll.GetNewID();
 
 			///获取标签id
 			TagsID = bllPT.Add(TagsID, TagsName, model.ProductID);
@@ -182,7 +183,6 @@ namespace Belrolio.Admin
 			if (isAdd)
 			{
 				//add
-				model.ProductID = bll.GetNewID();
 				model.PathURL = Belrolio.BLL.Product.GetPath(model.ProductID);
 				model.UserName = Belrolio.Config.SiteConfig.Instance.ConfigInfo.ManagerName;
 				bll.Add(model);

@@ -56,7 +56,7 @@ namespace Belrolio.Admin
 
             if (strPage.EndsWith("&"))
                 strPage = strPage.Substring(0, strPage.Length - 1);
-            Free p = new Free();
+            BLL.Free p = new BLL.Free();
             Repeater1.DataSource = p.GetList(20, this.p, strWhere, strOrder);
 
             PageStr = Tools.PageStr(20, this.p, p.GetCount(strWhere), "FreeList.aspx?" + strPage);
@@ -116,7 +116,7 @@ namespace Belrolio.Admin
         protected void btnDel_Click(object sender, EventArgs e)
         {
             string CommandArgument = (sender as LinkButton).CommandArgument;
-            Free p = new Free();
+            BLL.Free p = new BLL.Free();
             int id = 0;
             if (int.TryParse(CommandArgument, out id))
             {

@@ -62,7 +62,7 @@ namespace Belrolio.Admin
 				strWhere = " status=0 ";
 			else if (ddlStatus.SelectedValue == "1")
 				strWhere = "status=1";
-			MyBind(strWhere, strWhere + "&", "");
+			MyBind(strWhere, "status=" + ddlStatus.SelectedValue + "&", "");
 		}
 
 	}

@@ -43,7 +43,7 @@ namespace Belrolio.Admin
                         int.TryParse(status, out statusValue);
                         sb.Append(" and userstatus=" + statusValue);
                     }
-                    sbPage.Append("userstatus=" + status + "&");
+                    sbPage.Append("status=" + status + "&");
                 }
                 string searchtype = Request.QueryString["searchtype"];
                 if (!string.IsNullOrEmpty(searchtype))
@@ -141,7 +141,7 @@ namespace Belrolio.Admin
             string wheres;
             if(ddlStatus.SelectedValue=="0") wheres=" userstatus>-1 ";
             else wheres="userstatus="+ddlStatus.SelectedValue;
-            MyBind(wheres, wheres + "&", "");
+            MyBind(wheres, "status=" + ddlStatus.SelectedValue + "&", "");
         }
         protected void ddlOrder_SelectedIndexChanged(object sender, EventArgs e)
         {

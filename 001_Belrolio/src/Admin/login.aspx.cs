@@ -30,7 +30,7 @@ namespace Belrolio.Admin
 
         protected void log_Click(object sender, EventArgs e)
         {
-            bool blIsVerify = userVer.Text.Trim().ToLower() != Session["sdf"].ToString().ToLower();
+            bool blIsVerify = Session["sdf"] == null || userVer.Text.Trim().ToLower() != Session["sdf"].ToString().ToLower();
 
             if (blIsVerify)
             {

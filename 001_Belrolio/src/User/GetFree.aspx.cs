@@ -33,7 +33,7 @@ namespace Belrolio.User
         {
             if (!IsPostBack)
             {
-                Model.User user = bllU.GetModelByCache(UserID,false);
+                Model.User user = bllU.GetModelByCache(UserID,true);
                 Balance = user.Balance;
                 lblBalance.Text = Balance.ToString();
                 lblBalance2.Text = Balance.ToString();
@@ -93,13 +93,13 @@ namespace Belrolio.User
             if (pmodel.ProductID != 0)
             {
                 hlDownURL.Text = "下载地址：" + pmodel.DownURL;
-                hlDownURL.NavigateUrl = pmodel.DemoURL;
+                hlDownURL.NavigateUrl = pmodel.DownURL;
             }
             //扣款
             int fee = pmodel.Price*10;
             bllU.SetBalance(UserID, -fee);
             //记录此记录
-            BLL.Free bllF = new Free();
+            BLL.Free bllF = new BLL.Free();
             Model.Free mF = new Model.Free();
             mF.UserID = UserID;
             mF.ID = bllF.GetNewID();

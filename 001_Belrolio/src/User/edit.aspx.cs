@@ -58,7 +58,7 @@ namespace Belrolio.User
             }
             ProductTag tagbll = new ProductTag();
 
-            string strFile = FileUpload.Save(ref imgDesc);
+            string strFile = FileUpload.Save(out imgDesc);
 
             string[] strs = txtImgURL.Text.Trim().Split('|');
             string[] strs2 = txtImgDesc.Text.Trim().Split('|');

@@ -78,7 +78,8 @@ namespace Belrolio.BLL
             doc.DocumentElement.AppendChild(doc.CreateElement("siteurl"));
             doc.DocumentElement.LastChild.InnerText = Config.SiteConfig.Instance.ConfigInfo.SiteUrl;
 
-            en.Act(doc);
+            try { en.Act(doc); }
+            catch (System.Net.WebException) { } //联盟服务器连不上时, 本地已添加的信息照常
         }
         /// <summary>
         /// 删除静态文件
@@ -139,6 +140,15 @@ namespace Belrolio.BLL
         public List<ProductBase> GetModelBaseListByTagID(int TagID, int count)
         {
             System.Data.Common.DbDataReader dr = dal.GetListByTagID(TagID, count, MODEL_BASE, "a.status>-1", "a.UpdateTime desc");
+            return DataReaderToModel.ProductBaseList(dr);
+        }
+        /// <summary>
+        /// 某会员发布的产品(用户名为空时没有)
+        /// </summary>
+        public List<ProductBase> GetModelBaseListByUserName(string UserName)
+        {
+            if (string.IsNullOrEmpty(UserName)) return new List<ProductBase>();
+            System.Data.Common.DbDataReader dr = dal.GetListByUserName(UserName, MODEL_BASE, "status>-1", "UpdateTime desc");
             return DataReaderToModel.ProductBaseList(dr);
         }
         /// <summary>

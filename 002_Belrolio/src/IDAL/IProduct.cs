@@ -19,6 +19,7 @@ namespace Belrolio.IDAL
 		/// or dispose it.
 		/// </summary>
 		DbDataReader GetListByTagID(int TagID, int count, string flds, string strWhere, string strOrder);
+		DbDataReader GetListByUserName(string UserName, string flds, string strWhere, string strOrder);
 		DbDataReader GetList(int PageSize, int PageIndex, string flds, string strWhere, string strOrder);
 		int GetCount(string strWhere);
 	} 

@@ -289,6 +289,26 @@ namespace Belrolio.OleDbDAL
             return sqr;
         }
         /// <summary>
+        /// 某会员发布的数据列表
+        /// </summary>
+        public DbDataReader GetListByUserName(string UserName, string flds, string strWhere, string strOrder)
+        {
+            StringBuilder strSql = new StringBuilder();
+            strSql.Append("select " + flds + " FROM Belrolio_Product where UserName=@UserName");
+            if (!String.IsNullOrEmpty(strWhere))
+            {
+                strSql.Append(" and " + strWhere);
+            }
+            if (!String.IsNullOrEmpty(strOrder))
+            {
+                strSql.Append(" order by " + strOrder);
+            }
+            OleDbParameter[] parameters = {
+					new OleDbParameter("@UserName", OleDbType.VarChar,255)			};
+            parameters[0].Value = UserName;
+            return DbHelperOle.ExecuteReader(strSql.ToString(), parameters);
+        }
+        /// <summary>
         /// 得到分页SQL
         /// </summary>
         private string ListSql(int PageSize, string flds, int PageIndex, string strWhere, string strOrder)

@@ -71,12 +71,12 @@ namespace Belrolio.UI
                             //判断该文件是否允许上传
                             if (CheckExtensionName(FileName))
                             {
-                                if (UploadPostFile.ContentType == "image/bmp" ||
+                                if (UploadPostFile.ContentType == "image/bmp" || UploadPostFile.ContentType == "image/jpeg" ||
                                     UploadPostFile.ContentType == "image/gif" ||
                                     UploadPostFile.ContentType == "image/pjpeg")
                                 {
                                     //截取缩略图
-                                    if (i == 0)
+                                    if (FilePath == "")
                                     {
                                         MakeThumbnail(UploadPostFile.InputStream, SavePath + "s_" + FileName, 150, 100, "Cut");
                                     }

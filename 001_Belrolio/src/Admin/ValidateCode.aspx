@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="Belrolio.Admin.ValidateCode" EnableViewState="false" %>

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="Belrolio.UserControl.List" %>
+<asp:PlaceHolder ID="PLBasicList" runat="server" />
