@@ -24,7 +24,7 @@ namespace Belrolio
             BLL.User bllUser = new BLL.User();
             Model.User user = new Model.User();
             user = bllUser.GetModelByCache(int.Parse(this.User.Identity.Name), false);
-            user.ProductNum = new BLL.Product().GetCount("UserName='" + (user.UserName ?? "").Replace("'", "''") + "'");
+            user.ProductNum = new BLL.Product().GetModelBaseListByUserName(user.UserName, "").Count;
 
             BasicList1.UpdateTimeShow = true;
 

@@ -7,6 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Belrolio.BLL;
 using Belrolio.Model;
+using Belrolio.WebPublic;
 
 namespace Belrolio
 {

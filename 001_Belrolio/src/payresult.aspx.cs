@@ -5,6 +5,7 @@ using Belrolio.BLL;
 using Belrolio.Config;
 using Belrolio.Common;
 using Belrolio.UI;
+using Belrolio.WebPublic;
 
 namespace Belrolio
 {

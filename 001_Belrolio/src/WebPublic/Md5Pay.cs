@@ -6,7 +6,7 @@ using System.Text;
 using System.Web;
 using Belrolio.Config;
 
-namespace Belrolio
+namespace Belrolio.WebPublic
 {
     // 支付网关(MD5签名): 生成支付地址, 读取网关返回的支付结果.
     // 商户号 appSettings payid, 密钥 paykey, 网关地址 payurl (web.config).

@@ -143,12 +143,19 @@ namespace Belrolio.BLL
             return DataReaderToModel.ProductBaseList(dr);
         }
         /// <summary>
-        /// 某会员发布的产品(用户名为空时没有)
+        /// 某会员已审核的产品(用户名为空时没有)
         /// </summary>
         public List<ProductBase> GetModelBaseListByUserName(string UserName)
         {
+            return GetModelBaseListByUserName(UserName, "status>-1");
+        }
+        /// <summary>
+        /// 某会员发布的产品, strWhere 为其他条件
+        /// </summary>
+        public List<ProductBase> GetModelBaseListByUserName(string UserName, string strWhere)
+        {
             if (string.IsNullOrEmpty(UserName)) return new List<ProductBase>();
-            System.Data.Common.DbDataReader dr = dal.GetListByUserName(UserName, MODEL_BASE, "status>-1", "UpdateTime desc");
+            System.Data.Common.DbDataReader dr = dal.GetListByUserName(UserName, MODEL_BASE, strWhere, "UpdateTime desc");
             return DataReaderToModel.ProductBaseList(dr);
         }
         /// <summary>
