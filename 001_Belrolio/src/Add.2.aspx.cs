@@ -24,7 +24,7 @@ namespace Belrolio
             int id = bll.GetNewID();
 
             //获取源码标题图片
-            string Imgfile = UI.FileUpload.Save(ref FileRemark);
+            string Imgfile = UI.FileUpload.Save(out FileRemark);
 
             //获取文本内容
             string p_title = this.txtTitle.Text;

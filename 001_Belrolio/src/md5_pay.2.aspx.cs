@@ -41,7 +41,7 @@ namespace Belrolio {
                 srv.Total_fee = ToTalFee;
                 srv.Attach = id;
                 string url = "";
-                if (!srv.GetPayUrl(ref url)) {
+                if (!srv.GetPayUrl(out url)) {
                     labErrmsg.Text = Server.HtmlEncode(url);
                     return;
                 }

@@ -92,7 +92,7 @@ namespace Belrolio.Admin
             string DescImgURL = "";
             ProductTags pt = new ProductTags();
 
-            string imgurl = Belrolio.UI.FileUpload.Save(ref DescImgURL);
+            string imgurl = Belrolio.UI.FileUpload.Save(out DescImgURL);
             string strhidImg = txtImgURL.Text.Trim();
             string[] img = strhidImg.Split('|');
             string strhidImgDesc = txtImgDesc.Text.Trim();
