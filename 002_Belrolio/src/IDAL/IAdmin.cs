@@ -6,7 +6,7 @@ namespace Belrolio.IDAL
     /// <summary>
     /// IAdmin 的摘要说明
     /// </summary>
-    public partial interface IAdmin
+    public interface IAdmin
     {
         void DeleteAll();
         bool Exists(string UserName);

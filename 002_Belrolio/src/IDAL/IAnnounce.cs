@@ -6,7 +6,7 @@ namespace Belrolio.IDAL
     /// <summary>
     /// 接口层IAnnounce 的摘要说明
     /// </summary>
-    public partial interface IAnnounce
+    public interface IAnnounce
     {
         /// <summary>
         /// 获得新的自动编号

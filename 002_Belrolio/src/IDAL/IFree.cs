@@ -6,7 +6,7 @@ namespace Belrolio.IDAL
     /// <summary>
     /// 接口层Free 的摘要说明
     /// </summary>
-    public partial interface IFree
+    public interface IFree
     {
         /// <summary>
         /// 获得新的自动编号

@@ -6,7 +6,7 @@ namespace Belrolio.IDAL
     /// <summary>
     /// 接口层FriendSite 的摘要说明
     /// </summary>
-    public partial interface IFriendSite
+    public interface IFriendSite
     {
         /// <summary>
         /// 获得新的自动编号

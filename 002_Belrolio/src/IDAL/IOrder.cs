@@ -5,7 +5,7 @@ namespace Belrolio.IDAL
 	/// <summary>
 	/// 接口层Order
 	/// </summary>
-	public partial interface IOrder
+	public interface IOrder
 	{
 		int GetNewID();
 		bool Exists(int OrderID);

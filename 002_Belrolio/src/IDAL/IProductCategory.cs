@@ -5,7 +5,7 @@ namespace Belrolio.IDAL
 	/// <summary>
 	/// 接口层ProductCategory
 	/// </summary>
-	public partial interface IProductCategory
+	public interface IProductCategory
 	{
 		int GetNewID();
 		void Add(Belrolio.Model.ProductCategory model);

@@ -4,7 +4,7 @@ namespace Belrolio.Model
     /// <summary>
     /// 免费记录表
     /// </summary>
-    public partial class Free
+    public class Free
     {
         private int id;
         private DateTime addTime;

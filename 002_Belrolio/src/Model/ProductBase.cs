@@ -2,7 +2,7 @@ using System;
 
 namespace Belrolio.Model
 {
-    public partial class ProductBase
+    public class ProductBase
     {
         public ProductBase()
         { }

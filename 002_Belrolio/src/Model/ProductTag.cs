@@ -4,7 +4,7 @@ namespace Belrolio.Model
 	/// <summary>
 	/// Belrolio_ProductTag:实体类
 	/// </summary>
-	public partial class ProductTag
+	public class ProductTag
 	{
 		public ProductTag()
 		{}

@@ -10,7 +10,7 @@ namespace Belrolio.OleDbDAL
     /// <summary>
     /// 数据访问类:Admin
     /// </summary>
-    public partial class Admin:IAdmin
+    public class Admin:IAdmin
     {
         public Admin()
         {}

@@ -11,7 +11,7 @@ namespace Belrolio.OleDbDAL
     /// <summary>
     /// 数据访问类:Announce
     /// </summary>
-    public partial class Announce : IAnnounce
+    public class Announce : IAnnounce
     {
         public Announce()
         { }

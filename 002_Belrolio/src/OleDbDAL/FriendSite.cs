@@ -10,7 +10,7 @@ namespace Belrolio.OleDbDAL
 	/// <summary>
 	/// 数据访问类:FriendSite
 	/// </summary>
-	public partial class FriendSite:IFriendSite
+	public class FriendSite:IFriendSite
 	{
 		public FriendSite()
 		{}

@@ -10,7 +10,7 @@ namespace Belrolio.OleDbDAL
 	/// <summary>
     /// 数据访问类:ProductCategory
 	/// </summary>
-	public partial class ProductCategory :IProductCategory
+	public class ProductCategory :IProductCategory
 	{
 		public ProductCategory()
 		{}

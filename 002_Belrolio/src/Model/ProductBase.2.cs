@@ -1,7 +1,0 @@
-using System;
-namespace Belrolio.Model
-{
-    public partial class ProductBase
-    {
-    }
-}
