@@ -36,8 +36,6 @@ namespace Belrolio.Tests
         /// <summary>Posts the login form with the code read off the picture (or the code given).</summary>
         public static HttpResponseMessage SignIn(SiteFixture site, HttpClient client, string name, string password, string code)
         {
-            // until Mono answers behind nginx, nginx gives 502
-            for (int i = 0; i < 300 && (int)client.GetAsync("/Admin/login.aspx").Result.StatusCode == 502; i++) System.Threading.Thread.Sleep(100);
             string html = site.Get(client, "/Admin/login.aspx");
             string read = ReadCode(client.GetByteArrayAsync("/Admin/ValidateCode.aspx").Result);
             return site.PostBack(client, "/Admin/login.aspx", html, "username", name, "pws", password, "userVer", code ?? read, "Button1", "登录");

@@ -20,7 +20,7 @@ namespace Belrolio.Tests
         public CatalogTests(SiteFixture site)
         {
             this.site = site;
-            SiteFixture.UseDatabase(Path.Combine(site.SiteDir, "App_Data", "Belrolio.mdb"));
+            site.UseDatabase();
         }
 
         private HttpClient Admin()
@@ -60,11 +60,6 @@ namespace Belrolio.Tests
         private string Static(string folder)
         {
             return Path.Combine(site.SiteDir, folder.Trim('/'), "index.html");
-        }
-
-        private static string Text(HttpResponseMessage r)
-        {
-            return r.Content.ReadAsStringAsync().Result;
         }
 
         /// <summary>The full name of a control in the table row (of a Repeater) that holds the given text.</summary>
@@ -113,7 +108,7 @@ namespace Belrolio.Tests
             Assert.DoesNotContain("PendingShopScript", site.Get(c, "/index.aspx"));
 
             string list = site.Get(c, "/Admin/List.aspx?status=-1");
-            Assert.Contains("操作成功", Text(site.PostBack(c, "/Admin/List.aspx", list, "productid", id.ToString(), F + "Button2", "发布")));
+            Assert.Contains("操作成功", SiteFixture.Text(site.PostBack(c, "/Admin/List.aspx", list, "productid", id.ToString(), F + "Button2", "发布")));
             Assert.True(File.Exists(Static(Product.GetPath(id))));
             Assert.Contains("PendingShopScript", site.Get(c, Product.GetPath(id)));
             Assert.Contains("PendingShopScript", site.Get(c, "/index.aspx"));
@@ -134,8 +129,8 @@ namespace Belrolio.Tests
             Assert.True(Array.IndexOf(byHits, b) < Array.IndexOf(byHits, a));
 
             string list = site.Get(c, "/Admin/List.aspx");
-            Assert.Equal(new[] { b }, Ids(Text(site.PostBack(c, "/Admin/List.aspx", list, "__EVENTTARGET", F + "ddlCategory", F + "ddlCategory", cat2.ToString())), "productid"));
-            Assert.Equal(new[] { a }, Ids(Text(site.PostBack(c, "/Admin/List.aspx", list, F + "ddlSearchKey", cat1.ToString(), F + "ddlSearchType", "0",
+            Assert.Equal(new[] { b }, Ids(SiteFixture.Text(site.PostBack(c, "/Admin/List.aspx", list, "__EVENTTARGET", F + "ddlCategory", F + "ddlCategory", cat2.ToString())), "productid"));
+            Assert.Equal(new[] { a }, Ids(SiteFixture.Text(site.PostBack(c, "/Admin/List.aspx", list, F + "ddlSearchKey", cat1.ToString(), F + "ddlSearchType", "0",
                 F + "txtKeyWords", "Filter", F + "Button4", "搜索")), "productid"));
             foreach (string[] step in new[] { new[] { "Button3", "1" }, new[] { "Button5", "2" }, new[] { "Button6", "0" }, new[] { "Button1", "-1" } })
             {
@@ -157,7 +152,7 @@ namespace Belrolio.Tests
             string path = "/Admin/Edit.aspx?i=" + id;
             Assert.Contains("value=\"OldTitleScript\"", site.Get(c, path));
 
-            Assert.Contains("操作成功", Text(SaveProduct(c, path, "NewTitleScript", cat, "0", "", null)));
+            Assert.Contains("操作成功", SiteFixture.Text(SaveProduct(c, path, "NewTitleScript", cat, "0", "", null)));
             Assert.Contains("NewTitleScript", site.Get(c, Product.GetPath(id)));
             Assert.Contains("NewTitleScript", File.ReadAllText(Static(Product.GetPath(id))));
 
@@ -181,7 +176,7 @@ namespace Belrolio.Tests
             Assert.DoesNotContain("WaitingTag", form);
 
             string title = "Added" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.Contains("操作成功", Text(SaveProduct(c, "/Admin/Edit.aspx", title, cat, "0", "OwnTagOne", reviewed.TagID + "|ReviewedTag")));
+            Assert.Contains("操作成功", SiteFixture.Text(SaveProduct(c, "/Admin/Edit.aspx", title, cat, "0", "OwnTagOne", reviewed.TagID + "|ReviewedTag")));
             Model.Product p = new Product().GetModel(new Product().GetModelBaseList(1, "title='" + title + "'", "").Single().ProductID);
             foreach (string tag in new[] { "ReviewedTag", "OwnTagOne" })
             {
@@ -203,7 +198,7 @@ namespace Belrolio.Tests
             int a = AddProduct("CreateOne", 0, cat), b = AddProduct("CreateTwo", 0, cat);
             HttpClient c = Admin();
             string form = site.Get(c, "/Admin/Create.aspx");
-            Assert.Contains("成功", Text(site.PostBack(c, "/Admin/Create.aspx", form, F + "txtBeginID", a.ToString(), F + "txtEndID", a.ToString(), F + "btnID", "生成")));
+            Assert.Contains("成功", SiteFixture.Text(site.PostBack(c, "/Admin/Create.aspx", form, F + "txtBeginID", a.ToString(), F + "txtEndID", a.ToString(), F + "btnID", "生成")));
             Assert.True(File.Exists(Static(Product.GetPath(a))));
             Assert.False(File.Exists(Static(Product.GetPath(b))));
 
@@ -230,7 +225,7 @@ namespace Belrolio.Tests
             string row = InRow(page, rowText, button);
             string p = row.Substring(0, row.Length - button.Length);
             string[] fields = { p + "txtCategoryName", name, p + "txtDescription", "d", p + "txtOrderID", "1", row, "x", p + "cbIsVisible", "on" };
-            return Text(site.PostBack(c, "/Admin/Class.aspx", page, fields.Take(visible ? 10 : 8).ToArray()));
+            return SiteFixture.Text(site.PostBack(c, "/Admin/Class.aspx", page, fields.Take(visible ? 10 : 8).ToArray()));
         }
 
         [Fact]
@@ -263,8 +258,8 @@ namespace Belrolio.Tests
         private string AddTag(HttpClient c, string name, string state)
         {
             string page = site.Get(c, "/Admin/Tags.aspx");
-            page = Text(site.PostBack(c, "/Admin/Tags.aspx", page, InRow(page, "btnShowAdd", "btnShowAdd"), "添加标签"));
-            return Text(site.PostBack(c, "/Admin/Tags.aspx", page, F + "txtTagName", name, F + "rblState", state, F + "Button1", "保存"));
+            page = SiteFixture.Text(site.PostBack(c, "/Admin/Tags.aspx", page, InRow(page, "btnShowAdd", "btnShowAdd"), "添加标签"));
+            return SiteFixture.Text(site.PostBack(c, "/Admin/Tags.aspx", page, F + "txtTagName", name, F + "rblState", state, F + "Button1", "保存"));
         }
 
         [Fact]
@@ -308,7 +303,7 @@ namespace Belrolio.Tests
             HttpClient member = site.NewClient();
             site.PostBack(member, "/login.aspx", site.Get(member, "/login.aspx"), F + "txtUserName", "swapper", F + "txtPassword", "pw", F + "Button1", "登录");
             string free = "/User/GetFree.aspx?" + id;
-            Assert.Contains("down.invalid/f.zip", Text(site.PostBack(member, free, site.Get(member, free), F + "btnDown", "确认兑换")));
+            Assert.Contains("down.invalid/f.zip", SiteFixture.Text(site.PostBack(member, free, site.Get(member, free), F + "btnDown", "确认兑换")));
             site.Get(member, "/Search.aspx?k=RareKeyWord");
             site.Get(site.NewClient(), "/go.aspx?p=" + id + "&u=" + m.UserID);
 
@@ -334,13 +329,13 @@ namespace Belrolio.Tests
             HttpClient c = Admin();
             Assert.Equal(byFee, Ids(site.Get(c, "/Admin/FreeList.aspx?order=4"), "id").Take(3));
             string page = site.Get(c, "/Admin/FreeList.aspx");
-            Assert.Equal(byFee, Ids(Text(site.PostBack(c, "/Admin/FreeList.aspx", page, "__EVENTTARGET", F + "ddlOrder", F + "ddlOrder", "2")), "id").Take(3));
+            Assert.Equal(byFee, Ids(SiteFixture.Text(site.PostBack(c, "/Admin/FreeList.aspx", page, "__EVENTTARGET", F + "ddlOrder", F + "ddlOrder", "2")), "id").Take(3));
             site.PostBack(c, "/Admin/FreeList.aspx", page, "__EVENTTARGET", InRow(page, "name=\"id\" value=\"" + ids[0] + "\"", "btnDel"));
             site.PostBack(c, "/Admin/FreeList.aspx", page, "id", ids[1] + "," + ids[2], F + "Button5", "删除选定");
             Assert.Equal(0, frees.GetCount("id in (" + string.Join(",", ids) + ")"));
 
             page = site.Get(c, "/Admin/SearchRecord.aspx");
-            Assert.DoesNotContain("DropMeWord", Text(site.PostBack(c, "/Admin/SearchRecord.aspx", page, InRow(page, "DropMeWord", "btnDelete"), "删除")));
+            Assert.DoesNotContain("DropMeWord", SiteFixture.Text(site.PostBack(c, "/Admin/SearchRecord.aspx", page, InRow(page, "DropMeWord", "btnDelete"), "删除")));
             Assert.Equal(0, new SearchRecord().GetCount("keyword='DropMeWord'"));
         }
     }

@@ -27,7 +27,7 @@ namespace Belrolio.Tests
         /// <summary>Points the core at the site's database and gives it two categories.</summary>
         private static void UseSite(SiteFixture site)
         {
-            SiteFixture.UseDatabase(Path.Combine(site.SiteDir, "App_Data", "Belrolio.mdb"));
+            site.UseDatabase();
             ProductCategory cats = new ProductCategory();
             if (cats.GetAllList().Count == 0)
             {
@@ -40,11 +40,6 @@ namespace Belrolio.Tests
         private static bool Raw(string name)
         {
             return name.StartsWith("_") || name.StartsWith("filedesc") || name == "productid" || name == "description" || name == "txtDownURL";
-        }
-
-        private static string Text(HttpResponseMessage r)
-        {
-            return r.Content.ReadAsStringAsync().Result;
         }
 
         private HttpResponseMessage Post(HttpClient c, string path, params string[] nameValues)
@@ -118,7 +113,7 @@ namespace Belrolio.Tests
         {
             HttpClient c = Member("seller1");
             string title = "SaleShop" + Guid.NewGuid().ToString("N");
-            string reply = Text(PostForm(site, c, "/Add.aspx", Sale(title).Concat(new[] { "filedesc_1", "front page" }).ToArray(), Picture()));
+            string reply = SiteFixture.Text(PostForm(site, c, "/Add.aspx", Sale(title).Concat(new[] { "filedesc_1", "front page" }).ToArray(), Picture()));
             Assert.Contains("location.href='/Add.aspx'", reply);
 
             Assert.Contains(title, site.Get(c, "/User/List.aspx?status=-1"));
@@ -157,7 +152,7 @@ namespace Belrolio.Tests
                 string web = Path.Combine(down.SiteDir, "web.config");
                 File.WriteAllText(web, File.ReadAllText(web).Replace("127.0.0.1:" + down.Port + "/stubs/union", "127.0.0.1:9/stubs/union"));
                 down.Start();
-                Assert.Contains("已经添加成功", Text(PostForm(down, down.NewClient(), "/Add.aspx", Sale("NoUnionShop"))));
+                Assert.Contains("已经添加成功", SiteFixture.Text(PostForm(down, down.NewClient(), "/Add.aspx", Sale("NoUnionShop"))));
                 Assert.Equal(-1, Find("NoUnionShop").Status);
             }
         }
@@ -184,7 +179,7 @@ namespace Belrolio.Tests
             string page = site.Get(c, "/Free.aspx?" + pid);
             Assert.Contains("FreeGift", page);
             Assert.Contains(">40</span>", page);
-            string reply = Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "promoter", "txtPassWord", "pw1", "txtPassWord2", "pw1", "btPay", "获取推广代码"));
+            string reply = SiteFixture.Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "promoter", "txtPassWord", "pw1", "txtPassWord2", "pw1", "btPay", "获取推广代码"));
             int uid = new BLL.User().GetModel("promoter").UserID;
             Assert.NotEqual(0, uid);
             Assert.Contains(site.Url + "/go.aspx?p=" + pid + "&amp;u=" + uid, reply);
@@ -198,10 +193,10 @@ namespace Belrolio.Tests
             site.Start();
             Post(site.NewClient(), "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", " sp ", "txtPassWord2", " sp ", "btPay", "获取推广代码");
             HttpClient c = site.NewClient();
-            string wrong = Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", "sp", "txtPassWord2", "sp", "btPay", "获取推广代码"));
+            string wrong = SiteFixture.Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", "sp", "txtPassWord2", "sp", "btPay", "获取推广代码"));
             Assert.Contains("密码不正确", wrong);
             Assert.DoesNotContain("go.aspx", wrong);
-            string right = Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", " sp ", "txtPassWord2", " sp ", "btPay", "获取推广代码"));
+            string right = SiteFixture.Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", " sp ", "txtPassWord2", " sp ", "btPay", "获取推广代码"));
             Assert.Contains("go.aspx?p=" + pid, right);
             Assert.Contains("会员: pl+us", site.Get(c, "/User/Index.aspx"));
         }
@@ -216,7 +211,7 @@ namespace Belrolio.Tests
             new BLL.User().SetBalance(uid, 40);
             Assert.Contains("GetFree.aspx?" + pid + "\">PointsKit", site.Get(c, "/User/GetFree.aspx"));
 
-            string done = Text(Post(c, "/User/GetFree.aspx?" + pid, "btnDown", "确认兑换"));
+            string done = SiteFixture.Text(Post(c, "/User/GetFree.aspx?" + pid, "btnDown", "确认兑换"));
             Assert.Contains("href=\"http://dl.test/PointsKit.zip\"", done);
             Assert.Equal(1, new BLL.Free().GetCount("pid=" + pid + " and userid=" + uid + " and totalfee=30"));
             Assert.Equal(10, new BLL.User().GetModel(uid).Balance);
@@ -236,22 +231,22 @@ namespace Belrolio.Tests
             string list = site.Get(c, "/User/List.aspx");
             Assert.Contains("MineKeep", list);
             Assert.DoesNotContain("NotMine", list);
-            string pending = Text(Post(c, "/User/List.aspx", "ddlStatus", "-1", "__EVENTTARGET", F + "ddlStatus"));
+            string pending = SiteFixture.Text(Post(c, "/User/List.aspx", "ddlStatus", "-1", "__EVENTTARGET", F + "ddlStatus"));
             Assert.Contains("MineGone", pending);
             Assert.DoesNotContain("MineKeep", pending);
-            string found = Text(Post(c, "/User/List.aspx", "txtKeyWords", "Keep", "Button4", "搜索"));
+            string found = SiteFixture.Text(Post(c, "/User/List.aspx", "txtKeyWords", "Keep", "Button4", "搜索"));
             Assert.Contains("MineKeep", found);
             Assert.DoesNotContain("MineGone", found);
 
-            Assert.Contains("操作成功", Text(Post(c, "/User/List.aspx", "productid", gone.ToString(), "Button7", "删除选中")));
+            Assert.Contains("操作成功", SiteFixture.Text(Post(c, "/User/List.aspx", "productid", gone.ToString(), "Button7", "删除选中")));
             Assert.Equal(0, new Product().GetModel(gone).ProductID);
 
             DateTime before = new Product().GetModel(keep).UpdateTime;
             list = site.Get(c, "/User/List.aspx");
             string up = Regex.Match(list, @"ctl00\$ContentPlaceHolder1\$Repeater1\$ctl\d+\$btnUp").Value;
-            Assert.Contains("成功被顶了一下", Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up)));
+            Assert.Contains("成功被顶了一下", SiteFixture.Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up)));
             Assert.True(new Product().GetModel(keep).UpdateTime > before);
-            Assert.Contains("删除成功", Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up.Replace("btnUp", "btnDel"))));
+            Assert.Contains("删除成功", SiteFixture.Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up.Replace("btnUp", "btnDel"))));
             Assert.Equal(0, new Product().GetModel(keep).ProductID);
         }
 
@@ -268,9 +263,9 @@ namespace Belrolio.Tests
             string up = Regex.Match(list, @"ctl00\$ContentPlaceHolder1\$Repeater1\$ctl\d+\$btnUp").Value;
             for (int i = 0; i < 3; i++)
             {
-                Assert.Contains("成功被顶了一下", Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up)));
+                Assert.Contains("成功被顶了一下", SiteFixture.Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up)));
             }
-            Assert.Contains("已经顶了3次了", Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up)));
+            Assert.Contains("已经顶了3次了", SiteFixture.Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up)));
         }
 
         private static string[] Edit(string title)
@@ -288,7 +283,7 @@ namespace Belrolio.Tests
             Assert.Contains("value=\"http://dl.test/EditMe.zip\"", form);
             Assert.Contains("about EditMe</textarea>", form);
 
-            string reply = Text(PostForm(site, c, "/User/edit.aspx?i=" + pid, Edit("EditedTitle").Concat(new[] { "filedesc_1", "shot" }).ToArray(), Picture()));
+            string reply = SiteFixture.Text(PostForm(site, c, "/User/edit.aspx?i=" + pid, Edit("EditedTitle").Concat(new[] { "filedesc_1", "shot" }).ToArray(), Picture()));
             Assert.Contains("location.href='/user/list.aspx'", reply);
             Model.Product m = new Product().GetModel(pid);
             Assert.Equal("EditedTitle", m.Title);
@@ -306,7 +301,7 @@ namespace Belrolio.Tests
             HttpClient c = Member("intruder");
             Assert.Contains("该信息不属于您所有", site.Get(c, "/User/edit.aspx?i=" + theirs));
             string html = site.Get(c, "/User/edit.aspx?i=" + mine);
-            string reply = Text(site.PostBack(c, "/User/edit.aspx?i=" + theirs, html, Edit("Hijacked").Select((v, i) => i % 2 == 0 && !Raw(v) ? F + v : v).ToArray()));
+            string reply = SiteFixture.Text(site.PostBack(c, "/User/edit.aspx?i=" + theirs, html, Edit("Hijacked").Select((v, i) => i % 2 == 0 && !Raw(v) ? F + v : v).ToArray()));
             Assert.Contains("该信息不属于您所有", reply);
             Model.Product m = new Product().GetModel(theirs);
             Assert.Equal("OwnedByOther", m.Title);

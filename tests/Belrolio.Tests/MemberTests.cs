@@ -16,7 +16,7 @@ namespace Belrolio.Tests
         public MemberTests(SiteFixture site)
         {
             this.site = site;
-            SiteFixture.UseDatabase(System.IO.Path.Combine(site.SiteDir, "App_Data", "Belrolio.mdb"));
+            site.UseDatabase();
         }
 
         private static int AddMember(string name, string password)
@@ -49,17 +49,12 @@ namespace Belrolio.Tests
             return c;
         }
 
-        private static string Text(HttpResponseMessage r)
-        {
-            return r.Content.ReadAsStringAsync().Result;
-        }
-
         [Fact]
         public void RegisterSignsInAndReachesMemberHome()
         {
             site.Start();
             HttpClient c = site.NewClient();
-            string reply = Text(Post(c, "/Register.aspx", "txtUserName", "newbie", "txtPassword", "pw1", "txtPassword2", "pw1", "txtEmail", "newbie@mail.test", "Button1", "注册"));
+            string reply = SiteFixture.Text(Post(c, "/Register.aspx", "txtUserName", "newbie", "txtPassword", "pw1", "txtPassword2", "pw1", "txtEmail", "newbie@mail.test", "Button1", "注册"));
             Assert.Contains("location.href='User/index.aspx'", reply);
             Model.User m = new BLL.User().GetModel("newbie");
             Assert.Equal(DESEncrypt.Encrypt("pw1"), m.Password);
@@ -75,10 +70,10 @@ namespace Belrolio.Tests
             site.Start();
             HttpClient c = site.NewClient();
             HttpResponseMessage r = Post(c, "/default.aspx", "txtUserName", "taken", "txtPassword", "y", "txtPassword2", "y", "txtEmail", "t@mail.test", "Button1", "注册");
-            Assert.Contains("该帐号已经被注册", Text(r));
+            Assert.Contains("该帐号已经被注册", SiteFixture.Text(r));
             Assert.DoesNotContain(r.Headers, h => h.Key == "Set-Cookie" && h.Value.Any(v => v.StartsWith(".BELROLIOAUTH")));
             Assert.Equal(DESEncrypt.Encrypt("x"), new BLL.User().GetModel("taken").Password);
-            string empty = Text(Post(c, "/Register.aspx", "txtUserName", "", "txtPassword", "", "txtPassword2", "", "txtEmail", "", "Button1", "注册"));
+            string empty = SiteFixture.Text(Post(c, "/Register.aspx", "txtUserName", "", "txtPassword", "", "txtPassword2", "", "txtEmail", "", "Button1", "注册"));
             Assert.Contains("请输入用户名！", empty);
             Assert.Equal(0, new BLL.User().GetModel("").UserID);
         }
@@ -89,7 +84,7 @@ namespace Belrolio.Tests
             int id = AddMember("logger", "right");
             site.Start();
             HttpClient c = site.NewClient();
-            Assert.Contains("登录失败", Text(Login(c, "logger", "wrong")));
+            Assert.Contains("登录失败", SiteFixture.Text(Login(c, "logger", "wrong")));
             Assert.Equal("/login.aspx", c.GetAsync("/User/index.aspx").Result.Headers.Location.OriginalString.Replace(site.Url, ""));
             Assert.Equal("/user/index.aspx", Login(c, "logger", "right").Headers.Location.OriginalString);
             Assert.Contains("会员: logger", site.Get(c, "/User/index.aspx"));
@@ -143,7 +138,7 @@ namespace Belrolio.Tests
         {
             int id = AddMember("profiled", "p");
             HttpClient c = Member("profiled", "p");
-            Assert.Contains("修改成功", Text(Post(c, "/User/UserInfo.aspx", "txtEmail", "me@mail.test", "txtRealName", "Real Name", "txtQQ", "10001", "txtTel", "555-1", "Button1", "保存")));
+            Assert.Contains("修改成功", SiteFixture.Text(Post(c, "/User/UserInfo.aspx", "txtEmail", "me@mail.test", "txtRealName", "Real Name", "txtQQ", "10001", "txtTel", "555-1", "Button1", "保存")));
             string html = site.Get(c, "/User/UserInfo.aspx");
             Assert.Contains("value=\"me@mail.test\"", html);
             Assert.Contains("value=\"Real Name\"", html);
@@ -155,9 +150,9 @@ namespace Belrolio.Tests
         {
             AddMember("changer", "old");
             HttpClient c = Member("changer", "old");
-            Assert.Contains("旧密码输入的不正确", Text(Post(c, "/User/ChangePassword.aspx", "txtOldPass", "bad", "txtNewPass", "new", "txtNewPass2", "new", "Button1", "修改")));
-            Assert.Contains("密码修改成功", Text(Post(c, "/User/ChangePassword.aspx", "txtOldPass", "old", "txtNewPass", "new", "txtNewPass2", "new", "Button1", "修改")));
-            Assert.Contains("登录失败", Text(Login(site.NewClient(), "changer", "old")));
+            Assert.Contains("旧密码输入的不正确", SiteFixture.Text(Post(c, "/User/ChangePassword.aspx", "txtOldPass", "bad", "txtNewPass", "new", "txtNewPass2", "new", "Button1", "修改")));
+            Assert.Contains("密码修改成功", SiteFixture.Text(Post(c, "/User/ChangePassword.aspx", "txtOldPass", "old", "txtNewPass", "new", "txtNewPass2", "new", "Button1", "修改")));
+            Assert.Contains("登录失败", SiteFixture.Text(Login(site.NewClient(), "changer", "old")));
             Assert.Equal("/user/index.aspx", Login(site.NewClient(), "changer", "new").Headers.Location.OriginalString);
         }
 

@@ -26,13 +26,6 @@ namespace Belrolio.Tests
             site.Dispose();
         }
 
-        /// <summary>Starts the site and waits until Mono answers behind nginx (until then nginx gives 502).</summary>
-        private void Start()
-        {
-            site.Start();
-            for (int i = 0; i < 300 && (int)site.NewClient().GetAsync("/payresult.aspx").Result.StatusCode == 502; i++) System.Threading.Thread.Sleep(100);
-        }
-
         private static int AddProduct(int price, int sellType)
         {
             Product bll = new Product();
@@ -118,7 +111,7 @@ namespace Belrolio.Tests
             BLL.User users = new BLL.User();
             Model.User buyer = new Model.User { UserID = users.GetNewID(), UserName = "buyer", Password = DESEncrypt.Encrypt("pw"), RegTime = DateTime.Now, LastLoginTime = DateTime.Now };
             users.Add(buyer);
-            Start();
+            site.Start();
             HttpClient c = site.NewClient();
             site.PostBack(c, "/login.aspx", site.Get(c, "/login.aspx"), F + "txtUserName", "buyer", F + "txtPassword", "pw", F + "Button1", "登录");
 
@@ -142,7 +135,7 @@ namespace Belrolio.Tests
         public void TheGatewayStandInsUnpaidReturnShowsNoDownloadAndLeavesTheOrderUnpaid()
         {
             int pid = AddProduct(8, 1);
-            Start();
+            site.Start();
             HttpClient c = site.NewClient();
             Uri back = c.GetAsync(Buy(c, pid).Headers.Location).Result.Headers.Location;
             string page = site.Get(c, back.PathAndQuery);
@@ -157,7 +150,7 @@ namespace Belrolio.Tests
         {
             int download = AddProduct(10, 1), contact = AddProduct(20, 0);
             int first = AddOrder(download, 1000, 0), second = AddOrder(contact, 2000, 0);
-            Start();
+            site.Start();
             HttpClient c = site.NewClient();
 
             string page = site.Get(c, PaidReturn(first, download, 1000));
@@ -174,7 +167,7 @@ namespace Belrolio.Tests
         {
             int pid = AddProduct(10, 1);
             int id = AddOrder(pid, 1000, 0);
-            Start();
+            site.Start();
             HttpClient c = site.NewClient();
             string signed = PaidReturn(id, pid, 1000);
 
@@ -191,7 +184,7 @@ namespace Belrolio.Tests
         public void PayConfigSavesANewKeyThatTheNextPaymentUses()
         {
             int pid = AddProduct(5, 1);
-            Start();
+            site.Start();
             HttpClient admin = site.NewClient();
             AdminTests.SignInAsAdmin(site, admin);
             string form = site.Get(admin, "/Admin/PayConfig.aspx");
@@ -220,7 +213,7 @@ namespace Belrolio.Tests
             int pid = AddProduct(1, 1);
             int paid = AddOrder(pid, 100, 1);
             for (int i = 0; i < 21; i++) AddOrder(pid, 100, 0);
-            Start();
+            site.Start();
             HttpClient admin = site.NewClient();
             AdminTests.SignInAsAdmin(site, admin);
             Func<string, int> rows = html => Regex.Matches(html, "<tr><td>").Count;

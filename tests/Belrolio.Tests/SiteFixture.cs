@@ -32,13 +32,19 @@ namespace Belrolio.Tests
             File.WriteAllText(config, Regex.Replace(File.ReadAllText(config), "<SiteUrl>[^<]*</SiteUrl>", "<SiteUrl>" + Url + "</SiteUrl>"));
             string web = Path.Combine(SiteDir, "web.config");
             File.WriteAllText(web, File.ReadAllText(web).Replace("127.0.0.1:8080", "127.0.0.1:" + Port));
-            UseDatabase(Path.Combine(SiteDir, "App_Data", "Belrolio.mdb"));
+            UseDatabase();
         }
 
         /// <summary>Points the core of this test process at a database file (created from the schema if absent).</summary>
         public static void UseDatabase(string file)
         {
             Common.DbHelperOle.connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file;
+        }
+
+        /// <summary>Points the core of this test process at this site's database again (another fixture may have moved it).</summary>
+        public void UseDatabase()
+        {
+            UseDatabase(Path.Combine(SiteDir, "App_Data", "Belrolio.mdb"));
         }
 
         /// <summary>Starts the site; call after the test data is in.</summary>
@@ -77,10 +83,16 @@ namespace Belrolio.Tests
             };
         }
 
+        /// <summary>The text of a response.</summary>
+        public static string Text(HttpResponseMessage r)
+        {
+            return r.Content.ReadAsStringAsync().Result;
+        }
+
         /// <summary>The page's text, whatever its status.</summary>
         public string Get(HttpClient client, string path)
         {
-            return client.GetAsync(path).Result.Content.ReadAsStringAsync().Result;
+            return Text(client.GetAsync(path).Result);
         }
 
         /// <summary>
