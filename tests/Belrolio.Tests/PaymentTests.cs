@@ -6,6 +6,8 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Web;
 using Belrolio.BLL;
 using Belrolio.Common.DEncrypt;
@@ -190,15 +192,16 @@ namespace Belrolio.Tests
             string form = site.Get(admin, "/Admin/PayConfig.aspx");
             Assert.Contains("value=\"" + Setting("paykey") + "\"", form);
 
-            string reply = site.PostBack(admin, "/Admin/PayConfig.aspx", form, F + "txtPayID", "2000000002", F + "txtPayKey", "fresh-key-7", F + "Button1", "保存").Content.ReadAsStringAsync().Result;
-            Assert.Contains("操作成功", reply);
+            // saving web.config makes Mono restart the application, which can cut the reply to the save short
+            // or drop a request that comes meanwhile: the test looks at what was saved, then shown again
+            Task.Run(() => site.PostBack(admin, "/Admin/PayConfig.aspx", form, F + "txtPayID", "2000000002", F + "txtPayKey", "fresh-key-7", F + "Button1", "保存")).Wait(TimeSpan.FromSeconds(30));
             Assert.Equal("fresh-key-7", Setting("paykey"));
-            // saving web.config restarts the application; the page the admin is sent back to shows the new key
             string shown = "";
             for (int i = 0; i < 100 && !shown.Contains("value=\"fresh-key-7\""); i++)
             {
-                System.Threading.Thread.Sleep(100);
-                shown = site.Get(admin, "/admin/payconfig.aspx");
+                Thread.Sleep(100);
+                try { shown = SiteFixture.Text(admin.GetAsync("/admin/payconfig.aspx", new CancellationTokenSource(10000).Token).Result); }
+                catch (AggregateException) { }
             }
             Assert.Contains("value=\"fresh-key-7\"", shown);
 
