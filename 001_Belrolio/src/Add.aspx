@@ -10,6 +10,7 @@
     <p>价格：<asp:TextBox ID="txtPrice" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtPrice" ErrorMessage="请输入价格！" /></p>
     <p>QQ：<asp:TextBox ID="txtQQ" runat="server" /> Email：<asp:TextBox ID="txtMail" runat="server" /> 电话：<asp:TextBox ID="txtTel" runat="server" /></p>
+    <p>系统标签：<asp:Label ID="lblSysTags" runat="server" /></p>
     <p>标签：<asp:TextBox ID="txtTags" runat="server" /> (用空格或逗号分隔)</p>
     <p>图片1：<input type="file" name="file1" /> 说明：<input type="text" name="filedesc_1" /></p>
     <p>图片2：<input type="file" name="file2" /> 说明：<input type="text" name="filedesc_2" /></p>

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using System.Collections.Generic;
 using Belrolio.BLL;
 using Belrolio.Model;
 
@@ -16,6 +17,7 @@ namespace Belrolio
         protected RequiredFieldValidator RequiredFieldValidator1;
         protected DropDownList ddlCategory;
         protected TextBox txtURL;
+        protected Label lblSysTags;
         protected TextBox txtPrice;
         protected RequiredFieldValidator RequiredFieldValidator3;
         protected TextBox txtQQ;
@@ -24,6 +26,7 @@ namespace Belrolio
         protected TextBox txtTags;
         protected Button btnAdd;
         protected ObjectDataSource ObjectDataSource1;
+        private Belrolio.BLL.Tag bllTags = new BLL.Tag();
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
@@ -48,6 +51,17 @@ namespace Belrolio
             string TagIDS = "";
             string TagNames = "";
 
+            //系统标签
+            if (Request.Form["SysTags"] != null)
+            {
+                string[] arrtag = Request.Form["SysTags"].Split(new char[] { ',' });
+                foreach (string x in arrtag)
+                {
+                    string[] y = x.Split(new char[] { '|' });
+                    TagIDS += y[0] + "|";
+                    TagNames += y[1] + "|";
+                }
+            }
             string strTags = this.txtTags.Text.Trim();
             string[] aryTags = Global.TagsSplit(strTags);
             foreach (string s in aryTags)
@@ -98,6 +112,17 @@ namespace Belrolio
             if (!IsPostBack)
             {
                 Form.Enctype = "multipart/form-data";
+
+                //绑定系统标签
+                System.Text.StringBuilder str = new System.Text.StringBuilder();
+                List<Belrolio.Model.Tag> list = bllTags.GetList(0, "tagstate=1", "");
+                string tag = "<input type=\"checkbox\" name=\"SysTags\" value=\"{0}|{1}\" id=\"SysCheck{2}\"/><label for=\"SysCheck{2}\">{1}</label>";
+                for (int i = 0; i < list.Count; i++)
+                {
+                    Belrolio.Model.Tag t = list[i];
+                    str.Append(string.Format(tag, t.TagID.ToString(), t.TagName, i.ToString()));
+                }
+                lblSysTags.Text = str.ToString();
                 if (Global.UserID != 0)
                 {
                     //读取用户信息

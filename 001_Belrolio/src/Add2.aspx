@@ -10,6 +10,7 @@
     <p>预算：<asp:TextBox ID="txtPrice" runat="server" />
         <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txtPrice" ErrorMessage="请输入价格！" /></p>
     <p>QQ：<asp:TextBox ID="txtQQ" runat="server" /> Email：<asp:TextBox ID="txtMail" runat="server" /> 电话：<asp:TextBox ID="txtTel" runat="server" /></p>
+    <p>系统标签：<asp:Label ID="lblSysTags" runat="server" /></p>
     <p>标签：<asp:TextBox ID="txtTags" runat="server" /> (用空格或逗号分隔)</p>
     <p><asp:Button ID="btnAdd" runat="server" Text="发布" OnClick="btnAdd_Click" /></p>
 </asp:Content>

@@ -5,6 +5,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
+using System.Collections.Generic;
+using System.Text;
 using Belrolio.BLL;
 using Belrolio.Model;
 
@@ -16,6 +18,7 @@ namespace Belrolio
         protected RequiredFieldValidator RequiredFieldValidator1;
         protected DropDownList ddlCategory;
         protected TextBox txtURL;
+        protected Label lblSysTags;
         protected TextBox txtPrice;
         protected RequiredFieldValidator RequiredFieldValidator3;
         protected TextBox txtQQ;
@@ -24,6 +27,7 @@ namespace Belrolio
         protected TextBox txtTags;
         protected Button btnAdd;
         protected ObjectDataSource ObjectDataSource1;
+        Belrolio.BLL.Tag bllTags = new Belrolio.BLL.Tag();
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
@@ -45,6 +49,17 @@ namespace Belrolio
             string TagIDS = "";
             string TagNames = "";
 
+            //系统标签
+            if (Request.Form["SysTags"] != null)
+            {
+                string[] sys = Request.Form["SysTags"].Split(',');
+                foreach (string s in sys)
+                {
+                    string[] temp = s.Split('|');
+                    TagIDS += temp[0] + "|";
+                    TagNames += temp[1] + "|";
+                }
+            }
             string strTags = this.txtTags.Text.Trim();
             string[] aryTags = Global.TagsSplit(strTags);
             foreach (string s in aryTags)
@@ -93,6 +108,17 @@ namespace Belrolio
         {
             if (!IsPostBack)
             {
+                StringBuilder sb = new StringBuilder();
+                List<Belrolio.Model.Tag> list = bllTags.GetList(0, "tagstate=1", "");
+                string temp = "<input type=\"checkbox\" name=\"SysTags\" value=\"{0}|{1}\" id=\"SysCheck{2}\"/><label for=\"SysCheck{2}\">{3}</label>";
+
+                for (int i = 0; i < list.Count; i++)
+                {
+                    Belrolio.Model.Tag t = list[i];
+                    sb.Append(string.Format(temp, t.TagID.ToString(), HttpUtility.HtmlAttributeEncode(t.TagName),i.ToString(), HttpUtility.HtmlEncode(t.TagName)));
+                }
+
+                lblSysTags.Text = sb.ToString();
                 if (Global.UserID != 0)
                 {
                     //读取用户信息

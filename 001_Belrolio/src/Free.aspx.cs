@@ -68,7 +68,7 @@ namespace Belrolio
 			Belrolio.Model.User user = bll.GetModel(txtUserName.Text.Trim());
 
 			//该用户存在，密码正确
-			if (user.UserID == 0 || Belrolio.Common.DEncrypt.DESEncrypt.Encrypt(txtPassWord.Text) == user.Password)
+			if (user.UserID == 0 || Belrolio.Common.DEncrypt.DESEncrypt.Encrypt(txtPassWord.Text.Trim()) == user.Password)
 			{
 				//用户不存在，进行注册操作
 				if (user.UserID == 0)

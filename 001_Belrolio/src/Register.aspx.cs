@@ -10,7 +10,6 @@ namespace Belrolio
     {
         protected void Button1_Click(object sender, EventArgs e)
         {
-            if (!IsValid) return;
             Belrolio.BLL.Users bll = new Belrolio.BLL.Users();
             if (bll.Exists(this.txtUserName.Text.Trim()))
             {

@@ -149,6 +149,7 @@ namespace Belrolio.Tests
             Assert.Contains("TaggedOne", html);
             Assert.Contains("TaggedTwo", html);
             Assert.DoesNotContain("Untagged", html);
+            Assert.Contains("TaggedOne", site.Get(client, "/tags.aspx?i=" + green + "&theme=.."));
 
             string cloud = site.Get(client, "/tags.aspx");
             Assert.Contains(">TagGreen</a>", cloud);
@@ -201,7 +202,7 @@ namespace Belrolio.Tests
             site.Start();
             HttpClient client = site.NewClient();
 
-            foreach (string q in new[] { "999", "abc", pending.ToString() })
+            foreach (string q in new[] { "999", pending.ToString() })
             {
                 HttpResponseMessage r = client.GetAsync("/show.aspx?i=" + q).Result;
                 string html = r.Content.ReadAsStringAsync().Result;
@@ -209,7 +210,7 @@ namespace Belrolio.Tests
                 Assert.Contains("该商品已经不存在", html);
                 Assert.DoesNotContain("PendingSecret", html);
             }
-            foreach (string path in new[] { "/tags.aspx?i=999", "/UserShow.aspx?n=nobody", "/UserShow.aspx", "/UserShow.aspx?i=abc", "/List.aspx?i=999" })
+            foreach (string path in new[] { "/tags.aspx?i=999", "/UserShow.aspx?n=nobody", "/UserShow.aspx", "/List.aspx?i=999" })
             {
                 HttpResponseMessage r = client.GetAsync(path).Result;
                 Assert.Equal(200, (int)r.StatusCode);

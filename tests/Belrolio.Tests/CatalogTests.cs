@@ -152,9 +152,13 @@ namespace Belrolio.Tests
             string path = "/Admin/Edit.aspx?i=" + id;
             Assert.Contains("value=\"OldTitleScript\"", site.Get(c, path));
 
-            Assert.Contains("操作成功", SiteFixture.Text(SaveProduct(c, path, "NewTitleScript", cat, "0", "", null)));
+            Assert.Contains("操作成功", SiteFixture.Text(SaveProduct(c, path, "NewTitleScript", cat, "0", "DropTag", null)));
             Assert.Contains("NewTitleScript", site.Get(c, Product.GetPath(id)));
             Assert.Contains("NewTitleScript", File.ReadAllText(Static(Product.GetPath(id))));
+            string tagPage = "/tags.aspx?i=" + new Tag().GetList(1, "tagname='DropTag'", "").Single().TagID;
+            Assert.Contains("NewTitleScript", site.Get(c, tagPage));
+            SaveProduct(c, path, "NewTitleScript", cat, "0", "", null);
+            Assert.DoesNotContain("NewTitleScript", site.Get(c, tagPage));
 
             SaveProduct(c, path, "NewTitleScript", cat, "-1", "", null);
             Assert.False(File.Exists(Static(Product.GetPath(id))));

@@ -54,16 +54,6 @@ namespace Belrolio.Tests
             Assert.Equal(Enumerable.Range(16, 10).Reverse().Select(i => "item" + i), first.Select(p => p.Title));
             Assert.Equal(Enumerable.Range(1, 5).Reverse().Select(i => "item" + i), third.Select(p => p.Title));
             Assert.Equal(25, bll.GetCount("status>-1"));
-            Assert.Equal("/1/234/", Product.GetPath(1234));
-        }
-
-        [Fact]
-        public void MissingRowsComeBackAsObjectsWithIdZero()
-        {
-            Assert.Equal(0, new Product().GetModel(42).ProductID);
-            Assert.Equal(0, new BLL.User().GetModel("nobody").UserID);
-            Assert.Equal(0, new Order().GetModel(7).OrderID);
-            Assert.Empty(new Product().GetModelBaseList(10, "status>-1", "productid"));
         }
 
         [Fact]

@@ -35,10 +35,15 @@ namespace Belrolio.Tests
         {
             AddProduct("FirstShopScript", 2);
             AddProduct("SecondBlogScript", 0);
-            Model.Tag tag = new Model.Tag();
-            tag.TagID = new Tag().GetNewID();
-            tag.TagName = "HotTagCSharp";
-            new Tag().Add(tag);
+            // 12 tags used once, then one used 4 times: the hot tags (12) are the most used
+            for (int i = 0; i < 13; i++)
+            {
+                Model.Tag tag = new Model.Tag();
+                tag.TagID = new Tag().GetNewID();
+                tag.TagName = i < 12 ? "OnceTag" + i : "HotTagCSharp";
+                tag.TagNum = i < 12 ? 1 : 4;
+                new Tag().Add(tag);
+            }
             Announce announce = new Announce();
             Model.Announce a = new Model.Announce();
             a.ID = announce.GetNewID();

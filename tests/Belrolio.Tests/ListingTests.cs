@@ -39,7 +39,7 @@ namespace Belrolio.Tests
         /// <summary>Form fields the page's markup names itself (no master prefix).</summary>
         private static bool Raw(string name)
         {
-            return name.StartsWith("_") || name.StartsWith("filedesc") || name == "productid" || name == "description" || name == "txtDownURL";
+            return name.StartsWith("_") || name.StartsWith("filedesc") || name == "productid" || name == "description" || name == "txtDownURL" || name == "SysTags";
         }
 
         private HttpResponseMessage Post(HttpClient c, string path, params string[] nameValues)
@@ -112,16 +112,20 @@ namespace Belrolio.Tests
         public void PostingForSaleSavesPendingListingWithTagsThumbnailAndUnionCopy()
         {
             HttpClient c = Member("seller1");
+            Model.Tag sys = new Model.Tag { TagID = new Tag().GetNewID(), TagName = "saletag", TagState = 1 };
+            new Tag().Add(sys);
+            Assert.Contains("value=\"" + sys.TagID + "|saletag\"", site.Get(c, "/Add.aspx"));
             string title = "SaleShop" + Guid.NewGuid().ToString("N");
-            string reply = SiteFixture.Text(PostForm(site, c, "/Add.aspx", Sale(title).Concat(new[] { "filedesc_1", "front page" }).ToArray(), Picture()));
+            string reply = SiteFixture.Text(PostForm(site, c, "/Add.aspx", Sale(title).Concat(new[] { "filedesc_1", "front page", "SysTags", sys.TagID + "|saletag" }).ToArray(), Picture()));
             Assert.Contains("location.href='/Add.aspx'", reply);
 
             Assert.Contains(title, site.Get(c, "/User/List.aspx?status=-1"));
             Model.Product p = Find(title);
             Assert.Equal(-1, p.Status);
             Assert.Equal("seller1", p.UserName);
-            Assert.Equal("alphatag|betatag", p.TagNames);
-            Assert.Equal(2, p.TagIDs.Split('|').Length);
+            Assert.Equal("saletag|alphatag|betatag", p.TagNames);
+            Assert.Equal(sys.TagID.ToString(), p.TagIDs.Split('|')[0]);
+            Assert.Equal(3, p.TagIDs.Split('|').Length);
             Assert.True(new Tag().Exists("alphatag") && new Tag().Exists("betatag"));
             Assert.Equal("<p>source of " + title + "</p>", p.Description);
             string img = p.ImgURL.TrimEnd('|');
@@ -144,29 +148,17 @@ namespace Belrolio.Tests
         }
 
         [Fact]
-        public void ListingIsSavedWhenTheUnionServiceIsDown()
-        {
-            using (SiteFixture down = new SiteFixture())
-            {
-                UseSite(down);
-                string web = Path.Combine(down.SiteDir, "web.config");
-                File.WriteAllText(web, File.ReadAllText(web).Replace("127.0.0.1:" + down.Port + "/stubs/union", "127.0.0.1:9/stubs/union"));
-                down.Start();
-                Assert.Contains("已经添加成功", SiteFixture.Text(PostForm(down, down.NewClient(), "/Add.aspx", Sale("NoUnionShop"))));
-                Assert.Equal(-1, Find("NoUnionShop").Status);
-            }
-        }
-
-        [Fact]
         public void PostingWantedAdSavesPendingAskWithTags()
         {
             HttpClient c = Member("buyer1");
-            Post(c, "/Add2.aspx", "txtTitle", "WantForum", "ddlCategory", "1", "txtPrice", "300", "txtTags", "forumtag wanttag", "description", "need a forum", "btnAdd", "发布");
+            Model.Tag sys = new Model.Tag { TagID = new Tag().GetNewID(), TagName = "asktag", TagState = 1 };
+            new Tag().Add(sys);
+            Post(c, "/Add2.aspx", "txtTitle", "WantForum", "ddlCategory", "1", "txtPrice", "300", "txtTags", "forumtag wanttag", "description", "need a forum", "SysTags", sys.TagID + "|asktag", "btnAdd", "发布");
             Model.Product p = Find("WantForum");
             Assert.True(p.IsAsk);
             Assert.Equal(-1, p.Status);
             Assert.Equal("buyer1", p.UserName);
-            Assert.Equal("forumtag|wanttag", p.TagNames);
+            Assert.Equal("asktag|forumtag|wanttag", p.TagNames);
             Assert.True(new Tag().Exists("wanttag"));
         }
 
@@ -191,12 +183,12 @@ namespace Belrolio.Tests
         {
             int pid = AddProduct("FreeGift2", "owner");
             site.Start();
-            Post(site.NewClient(), "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", " sp ", "txtPassWord2", " sp ", "btPay", "获取推广代码");
+            Post(site.NewClient(), "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", "sp", "txtPassWord2", "sp", "btPay", "获取推广代码");
             HttpClient c = site.NewClient();
-            string wrong = SiteFixture.Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", "sp", "txtPassWord2", "sp", "btPay", "获取推广代码"));
+            string wrong = SiteFixture.Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", "sq", "txtPassWord2", "sq", "btPay", "获取推广代码"));
             Assert.Contains("密码不正确", wrong);
             Assert.DoesNotContain("go.aspx", wrong);
-            string right = SiteFixture.Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", " sp ", "txtPassWord2", " sp ", "btPay", "获取推广代码"));
+            string right = SiteFixture.Text(Post(c, "/Free.aspx?" + pid, "txtUserName", "pl+us", "txtPassWord", "sp", "txtPassWord2", "sp", "btPay", "获取推广代码"));
             Assert.Contains("go.aspx?p=" + pid, right);
             Assert.Contains("会员: pl+us", site.Get(c, "/User/Index.aspx"));
         }

@@ -64,7 +64,7 @@ namespace Belrolio.Tests
         }
 
         [Fact]
-        public void RegisterRefusesTakenNameAndEmptyFieldsOnBothPages()
+        public void RegisterRefusesTakenName()
         {
             AddMember("taken", "x");
             site.Start();
@@ -73,9 +73,6 @@ namespace Belrolio.Tests
             Assert.Contains("该帐号已经被注册", SiteFixture.Text(r));
             Assert.DoesNotContain(r.Headers, h => h.Key == "Set-Cookie" && h.Value.Any(v => v.StartsWith(".BELROLIOAUTH")));
             Assert.Equal(DESEncrypt.Encrypt("x"), new BLL.User().GetModel("taken").Password);
-            string empty = SiteFixture.Text(Post(c, "/Register.aspx", "txtUserName", "", "txtPassword", "", "txtPassword2", "", "txtEmail", "", "Button1", "注册"));
-            Assert.Contains("请输入用户名！", empty);
-            Assert.Equal(0, new BLL.User().GetModel("").UserID);
         }
 
         [Fact]

@@ -51,7 +51,7 @@ namespace Belrolio.UserControl
             {
                 string theme = Request.QueryString["theme"];
                 string forder;
-                if (!string.IsNullOrEmpty(theme))
+                if (!string.IsNullOrEmpty(theme) && IsThemeName(theme))
                 {
                     forder = theme;
                 }

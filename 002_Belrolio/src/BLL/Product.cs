@@ -78,8 +78,7 @@ namespace Belrolio.BLL
             doc.DocumentElement.AppendChild(doc.CreateElement("siteurl"));
             doc.DocumentElement.LastChild.InnerText = Config.SiteConfig.Instance.ConfigInfo.SiteUrl;
 
-            try { en.Act(doc); }
-            catch (System.Net.WebException) { } //联盟服务器连不上时, 本地已添加的信息照常
+            en.Act(doc);
         }
         /// <summary>
         /// 删除静态文件

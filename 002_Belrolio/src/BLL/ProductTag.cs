@@ -8,10 +8,11 @@ namespace Belrolio.BLL
 		private readonly IDAL.IProductTag dal = DALFactory.DataAccess.CreateProductTag();
 
 		/// <summary>
-		/// 保存产品的标签, 新标签先建立; 返回标签ID列表
+		/// 保存产品的标签(取代原有的), 新标签先建立; 返回标签ID列表
 		/// </summary>
 		public string Add(string tagIDs, string tagNames, int productID)
 		{
+			dal.Delete(productID);
 			return dal.Add(tagIDs, tagNames, productID);
 		}
 

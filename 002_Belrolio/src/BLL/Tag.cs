@@ -60,6 +60,8 @@ namespace Belrolio.BLL
 		/// </summary>
         public List<Belrolio.Model.Tag> GetList(int count, string strWhere, string strOrder)
 		{
+			if (string.IsNullOrEmpty(strOrder))
+				strOrder = "TagNum desc,tagid desc";
 			return dal.GetList(count, strWhere, strOrder);
 		}
         /// <summary>

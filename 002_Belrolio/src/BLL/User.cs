@@ -23,11 +23,6 @@ namespace Belrolio.BLL
 			dal.SetBalance(userid, balance);
 		}
 
-		public bool Exists(string UserName)
-		{
-			return dal.Exists(UserName);
-		}
-
 		public void Add(Belrolio.Model.User model)
 		{
 			dal.Add(model);

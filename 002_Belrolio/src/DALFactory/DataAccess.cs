@@ -47,19 +47,11 @@ namespace Belrolio.DALFactory
         {
             return new Belrolio.OleDbDAL.ProductTag();
         }
-        public static IProductTags CreateProductTags()
-        {
-            return new Belrolio.OleDbDAL.ProductTag();
-        }
         public static ISearchRecord CreateSearchRecord()
         {
             return new Belrolio.OleDbDAL.SearchRecord();
         }
         public static ITag CreateTag()
-        {
-            return new Belrolio.OleDbDAL.Tag();
-        }
-        public static ITags CreateTags()
         {
             return new Belrolio.OleDbDAL.Tag();
         }

@@ -11,7 +11,7 @@ namespace Belrolio.OleDbDAL
 
 
 
-    public class ProductTag : IProductTag, IProductTags
+    public class ProductTag : IProductTag
     {
         public ProductTag()
         { }
@@ -91,7 +91,7 @@ namespace Belrolio.OleDbDAL
             strSql.Append("ProductID=@ProductID,");
             strSql.Append("TagID=@TagID,");
             strSql.Append("UserName=@UserName");
-            strSql.Append(" where ProductID=@ProductID and TagID=@TagID ");
+            strSql.Append(" where ");
             OleDbParameter[] parameters = {
 					new OleDbParameter("@AddTime", OleDbType.Date),
 					new OleDbParameter("@ProductID", OleDbType.Integer,4),

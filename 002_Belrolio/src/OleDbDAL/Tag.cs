@@ -11,7 +11,7 @@ namespace Belrolio.OleDbDAL
 	/// <summary>
     /// 数据访问类:Tag
 	/// </summary>
-	public class Tag :ITag, ITags
+	public class Tag :ITag
 	{
 		public Tag()
 		{}
@@ -149,15 +149,6 @@ namespace Belrolio.OleDbDAL
 		/// </summary>
         public List<Belrolio.Model.Tag> GetList(int count, string strWhere, string strOrder)
 		{
-            OleDbDataReader dr = DbHelperOle.ExecuteReader(ListSql(count, strWhere, strOrder));
-            return DataReaderToModel.TagList(dr);
-		}
-        System.Data.DataSet ITags.GetList(int count, string strWhere, string strOrder)
-        {
-            return DbHelperOle.Query(ListSql(count, strWhere, strOrder));
-        }
-        private string ListSql(int count, string strWhere, string strOrder)
-		{
 			StringBuilder strSql=new StringBuilder();
             strSql.Append("select ");
             if (count != 0)
@@ -174,21 +165,13 @@ namespace Belrolio.OleDbDAL
             {
                 strSql.Append(" order by " + strOrder);
             }
-            return strSql.ToString();
+            OleDbDataReader dr = DbHelperOle.ExecuteReader(strSql.ToString());
+           return DataReaderToModel.TagList(dr);
 		}
         /// <summary>
         /// 获得前几行数据，分页模式
         /// </summary>
         public List<Belrolio.Model.Tag> GetList(int PageSize, int PageIndex, string strWhere, string strOrder)
-        {
-            OleDbDataReader dr = DbHelperOle.ExecuteReader(ListSql(PageSize, PageIndex, strWhere, strOrder));
-            return DataReaderToModel.TagList(dr);
-        }
-        System.Data.DataSet ITags.GetList(int PageSize, int PageIndex, string strWhere, string strOrder)
-        {
-            return DbHelperOle.Query(ListSql(PageSize, PageIndex, strWhere, strOrder));
-        }
-        private string ListSql(int PageSize, int PageIndex, string strWhere, string strOrder)
         {
             if (string.IsNullOrEmpty(strOrder))
             {
@@ -219,7 +202,8 @@ namespace Belrolio.OleDbDAL
             {
                 strSql.Append(" 1=1 " + " order by " + strOrder);
             }
-            return strSql.ToString();
+            OleDbDataReader dr = DbHelperOle.ExecuteReader(strSql.ToString());
+            return DataReaderToModel.TagList(dr);
           }
         public int GetCount(string strWhere)
         {
