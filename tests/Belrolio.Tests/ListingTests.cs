@@ -21,12 +21,7 @@ namespace Belrolio.Tests
         public ListingTests(SiteFixture site)
         {
             this.site = site;
-            UseSite(site);
-        }
-
-        /// <summary>Points the core at the site's database and gives it two categories.</summary>
-        private static void UseSite(SiteFixture site)
-        {
+            // the core works on the site's database, which gets two categories
             site.UseDatabase();
             ProductCategory cats = new ProductCategory();
             if (cats.GetAllList().Count == 0)
@@ -48,7 +43,7 @@ namespace Belrolio.Tests
         }
 
         /// <summary>A browser's multipart post of the page's form: hidden fields, inputs and image slots ("file1".. to picture bytes or null).</summary>
-        private static HttpResponseMessage PostForm(SiteFixture site, HttpClient c, string path, string[] nameValues, params byte[][] images)
+        private HttpResponseMessage PostForm(HttpClient c, string path, string[] nameValues, params byte[][] images)
         {
             string html = site.Get(c, path);
             MultipartFormDataContent form = new MultipartFormDataContent();
@@ -116,7 +111,7 @@ namespace Belrolio.Tests
             new Tag().Add(sys);
             Assert.Contains("value=\"" + sys.TagID + "|saletag\"", site.Get(c, "/Add.aspx"));
             string title = "SaleShop" + Guid.NewGuid().ToString("N");
-            string reply = SiteFixture.Text(PostForm(site, c, "/Add.aspx", Sale(title).Concat(new[] { "filedesc_1", "front page", "SysTags", sys.TagID + "|saletag" }).ToArray(), Picture()));
+            string reply = SiteFixture.Text(PostForm(c, "/Add.aspx", Sale(title).Concat(new[] { "filedesc_1", "front page", "SysTags", sys.TagID + "|saletag" }).ToArray(), Picture()));
             Assert.Contains("location.href='/Add.aspx'", reply);
 
             Assert.Contains(title, site.Get(c, "/User/List.aspx?status=-1"));
@@ -142,7 +137,7 @@ namespace Belrolio.Tests
         public void ThumbnailIsMadeForTheFirstFilledImageSlot()
         {
             HttpClient c = Member("seller2");
-            PostForm(site, c, "/Add.aspx", Sale("SecondSlotShop"), null, Picture());
+            PostForm(c, "/Add.aspx", Sale("SecondSlotShop"), null, Picture());
             string img = Find("SecondSlotShop").ImgURL.TrimEnd('|');
             Assert.True(File.Exists(site.SiteDir + img.Insert(img.LastIndexOf('/') + 1, "s_")));
         }
@@ -275,7 +270,7 @@ namespace Belrolio.Tests
             Assert.Contains("value=\"http://dl.test/EditMe.zip\"", form);
             Assert.Contains("about EditMe</textarea>", form);
 
-            string reply = SiteFixture.Text(PostForm(site, c, "/User/edit.aspx?i=" + pid, Edit("EditedTitle").Concat(new[] { "filedesc_1", "shot" }).ToArray(), Picture()));
+            string reply = SiteFixture.Text(PostForm(c, "/User/edit.aspx?i=" + pid, Edit("EditedTitle").Concat(new[] { "filedesc_1", "shot" }).ToArray(), Picture()));
             Assert.Contains("location.href='/user/list.aspx'", reply);
             Model.Product m = new Product().GetModel(pid);
             Assert.Equal("EditedTitle", m.Title);
