@@ -16,6 +16,12 @@ namespace Belrolio
         BLL.Tags bllTags = new BLL.Tags();
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            int priceValue;
+            if (!int.TryParse(this.txtPrice.Text, out priceValue))
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "price", "alert('价格请填写整数！');", true);
+                return;
+            }
             string FileRemark = null;
             Belrolio.BLL.Product bll = new BLL.Product();
             Belrolio.BLL.ProductTags BllProTag = new BLL.ProductTags();
@@ -111,11 +117,11 @@ namespace Belrolio
                 //绑定系统标签
                 System.Text.StringBuilder str = new System.Text.StringBuilder();
                 List<Tag> list = bllTags.GetModelList(0, "tagstate=1", "");
-                string tag = "<input type=\"checkbox\" name=\"SysTags\" value=\"{0}|{1}\" id=\"SysCheck{2}\"/><label for=\"SysCheck{2}\">{1}</label>";
+                string tag = "<input type=\"checkbox\" name=\"SysTags\" value=\"{0}|{1}\" id=\"SysCheck{2}\"/><label for=\"SysCheck{2}\">{3}</label>";
                 for (int i = 0; i < list.Count; i++)
                 {
                     Tag t = list[i];
-                    str.Append(string.Format(tag, t.TagID.ToString(), t.TagName, i.ToString()));
+                    str.Append(string.Format(tag, t.TagID.ToString(), HttpUtility.HtmlAttributeEncode(t.TagName), i.ToString(), HttpUtility.HtmlEncode(t.TagName)));
                 }
                 lblSysTags.Text = str.ToString();
             }

@@ -30,6 +30,12 @@ namespace Belrolio
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            int priceValue;
+            if (!int.TryParse(this.txtPrice.Text, out priceValue))
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "price", "alert('价格请填写整数！');", true);
+                return;
+            }
             Belrolio.BLL.Product bll = new BLL.Product();
             Belrolio.BLL.ProductTag bllTag = new BLL.ProductTag();
 
@@ -116,11 +122,11 @@ namespace Belrolio
                 //绑定系统标签
                 System.Text.StringBuilder str = new System.Text.StringBuilder();
                 List<Belrolio.Model.Tag> list = bllTags.GetList(0, "tagstate=1", "");
-                string tag = "<input type=\"checkbox\" name=\"SysTags\" value=\"{0}|{1}\" id=\"SysCheck{2}\"/><label for=\"SysCheck{2}\">{1}</label>";
+                string tag = "<input type=\"checkbox\" name=\"SysTags\" value=\"{0}|{1}\" id=\"SysCheck{2}\"/><label for=\"SysCheck{2}\">{3}</label>";
                 for (int i = 0; i < list.Count; i++)
                 {
                     Belrolio.Model.Tag t = list[i];
-                    str.Append(string.Format(tag, t.TagID.ToString(), t.TagName, i.ToString()));
+                    str.Append(string.Format(tag, t.TagID.ToString(), HttpUtility.HtmlAttributeEncode(t.TagName), i.ToString(), HttpUtility.HtmlEncode(t.TagName)));
                 }
                 lblSysTags.Text = str.ToString();
                 if (Global.UserID != 0)

@@ -32,6 +32,12 @@ namespace Belrolio
         Belrolio.BLL.Tags bllTags = new Belrolio.BLL.Tags();
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            int priceValue;
+            if (!int.TryParse(this.txtPrice.Text, out priceValue))
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "price", "alert('价格请填写整数！');", true);
+                return;
+            }
             BLL.Product bll = new BLL.Product();
             BLL.ProductTags pt = new BLL.ProductTags();
             int productid = bll.GetNewID();

@@ -31,6 +31,12 @@ namespace Belrolio
 
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            int priceValue;
+            if (!int.TryParse(this.txtPrice.Text, out priceValue))
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "price", "alert('价格请填写整数！');", true);
+                return;
+            }
             Belrolio.BLL.Product bll = new BLL.Product();
             Belrolio.BLL.ProductTag bllTag = new BLL.ProductTag();
 

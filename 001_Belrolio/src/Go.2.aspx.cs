@@ -45,12 +45,11 @@ namespace Belrolio
                     HttpCookie cookie = new HttpCookie("12ymgo", "1");
                     cookie.Expires = DateTime.Now.AddHours(24);
                     Response.Cookies.Add(cookie);
-
-                    if (pid != 0) url = Belrolio.BLL.Product.GetPath(pid);
                 }
             }
+            if (pid != 0) url = Belrolio.BLL.Product.GetPath(pid);
 
-            Response.Status = "301 Moved Permanently";
+            Response.Status = "302 Found";
             Response.AddHeader("Location", url);
         }
     }

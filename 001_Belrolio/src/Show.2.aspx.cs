@@ -107,7 +107,7 @@ namespace Belrolio
             BLL.ProductCategory bllpc = new BLL.ProductCategory();
             Model.ProductCategory mpc = bllpc.GetModel(P.CategoryID);
             if (P.Status == -1 
-                && ( !(User.Identity.IsAuthenticated && Context.Request.Cookies["12ymadmin"] != null && Context.Request.Cookies["12ymadmin"]["key"] != null))
+                && ( !(User.Identity.IsAuthenticated && Context.Request.Cookies["12ymadmin"] != null && Context.Request.Cookies["12ymadmin"]["key"] != null && new BLL.Admin().Exists(User.Identity.Name.Trim())))
                 )
             {
                 return;

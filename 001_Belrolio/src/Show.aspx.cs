@@ -105,7 +105,7 @@ namespace Belrolio
             }
             Belrolio.BLL.ProductCategory bll2 = new Belrolio.BLL.ProductCategory();
             Belrolio.Model.ProductCategory c = bll2.GetModel(P.CategoryID);
-            if (P.Status != -1 || ((this.User.Identity.IsAuthenticated && (Request.Cookies["12ymadmin"] != null) && (Request.Cookies["12ymadmin"]["key"] != null))))
+            if (P.Status != -1 || ((this.User.Identity.IsAuthenticated && (Request.Cookies["12ymadmin"] != null) && (Request.Cookies["12ymadmin"]["key"] != null) && new Belrolio.BLL.Admin().Exists(User.Identity.Name.Trim()))))
             {
             }
             else

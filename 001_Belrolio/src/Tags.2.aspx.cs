@@ -25,7 +25,7 @@ namespace Belrolio
                 BasicList1.Products = bll.GetModelBaseListByTagID(TagID,100);
 
                 BLL.Tags bll2 = new BLL.Tags();
-                this.Page.Title ="“"+ bll2.GetModel(TagID).TagName + "”的相关信息_" + this.Page.Title;
+                this.Page.Title ="“"+ HttpUtility.HtmlEncode(bll2.GetModel(TagID).TagName) + "”的相关信息_" + this.Page.Title;
 
             }
             else

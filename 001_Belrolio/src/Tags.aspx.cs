@@ -28,7 +28,7 @@ namespace Belrolio
                 Belrolio.BLL.Tag t = new BLL.Tag();
 
                 //Page Title
-                this.Page.Title = "“" + t.GetModel(tagID).TagName + "”的相关信息_" + this.Page.Title; 
+                this.Page.Title = "“" + HttpUtility.HtmlEncode(t.GetModel(tagID).TagName) + "”的相关信息_" + this.Page.Title; 
          
             }
             else

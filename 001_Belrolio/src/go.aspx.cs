@@ -37,11 +37,10 @@ namespace Belrolio
                     HttpCookie cookie = new HttpCookie("12ymgo", "1");
                     cookie.Expires = DateTime.Now.AddHours(24);
                     Response.Cookies.Add(cookie);
-                    
-                    if (pid != 0) u = Product.GetPath(pid);
                 }
             }
-            Response.Status = "301 Moved Permanently";
+            if (pid != 0) u = Product.GetPath(pid);
+            Response.Status = "302 Found";
             Response.AddHeader("Location", u);
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Belrolio.BLL;
@@ -101,7 +102,20 @@ namespace Belrolio.Tests
             Assert.Contains("alert('登录失败", SignIn(site, client, "nobody", "admin888", null).Content.ReadAsStringAsync().Result);
             Assert.Equal("/Admin/login.aspx", Where(client.GetAsync("/Admin/index.aspx").Result));
 
+            // a member who adds a cookie of the administrator's name gets no back-office page and no pending product
+            new BLL.User().Add(new Model.User { UserID = 90, UserName = "plain", Password = Common.DEncrypt.DESEncrypt.Encrypt("p"), RegTime = DateTime.Now, LastLoginTime = DateTime.Now });
+            Model.Product pending = new Model.Product { ProductID = new Product().GetNewID(), Title = "PendingForAdmin", Status = -1, ImgURL = "", Description = "", TagIDs = "", TagNames = "" };
+            pending.PathURL = Product.GetPath(pending.ProductID);
+            new Product().Add(pending);
+            CookieContainer jar = new CookieContainer();
+            HttpClient member = site.NewClient(jar);
+            Assert.Equal("/user/index.aspx", Where(site.PostBack(member, "/login.aspx", site.Get(member, "/login.aspx"), C + "txtUserName", "plain", C + "txtPassword", "p", C + "Button1", "登录")));
+            jar.Add(new Uri(site.Url), new Cookie("12ymadmin", "key=admin"));
+            Assert.Equal("/Admin/login.aspx", Where(member.GetAsync("/Admin/Main.aspx").Result));
+            Assert.DoesNotContain("PendingForAdmin", site.Get(member, "/show.aspx?i=" + pending.ProductID));
+
             SignInAsAdmin(site, client);
+            Assert.Contains("PendingForAdmin", site.Get(client, "/show.aspx?i=" + pending.ProductID));
             Assert.Contains("Main.aspx", site.Get(client, "/Admin/index.aspx"));
             Assert.Equal("/", Where(client.GetAsync("/Admin/login.aspx?out").Result));
             Assert.Equal("/Admin/login.aspx", Where(client.GetAsync("/Admin/Main.aspx").Result));

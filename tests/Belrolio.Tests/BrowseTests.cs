@@ -105,13 +105,14 @@ namespace Belrolio.Tests
         public void SearchFindsTitleWordInOneCategoryAndRecordsTheKeyword()
         {
             int cat = AddCategory("CatSearch");
-            AddProduct("Forum system in cat", cat, 1);
+            AddProduct("Forum system in cat", cat, 1, tags: "R&D");
             AddProduct("Forum system elsewhere", AddCategory("CatElse"), 2);
             AddProduct("Shop in cat", cat, 3);
             site.Start();
 
             string html = site.Get(site.NewClient(), "/Search.aspx?k=Forum&i=" + cat);
             Assert.Contains("Forum system in cat", html);
+            Assert.Contains(">R&amp;D</a>", html);
             Assert.DoesNotContain("Forum system elsewhere", html);
             Assert.DoesNotContain("Shop in cat", html);
             Assert.Equal(1, new SearchRecord().GetCount("KeyWord='Forum'"));
@@ -139,7 +140,7 @@ namespace Belrolio.Tests
         {
             AddProduct("TaggedOne", 1, 1, tags: "TagGreen");
             AddProduct("TaggedTwo", 1, 2, tags: "TagGreen|TagGold");
-            AddProduct("Untagged", 1, 3, tags: "TagGold");
+            AddProduct("Untagged", 1, 3, tags: "TagGold|R&D");
             int green = new Tag().GetList(0, "TagName='TagGreen'", "")[0].TagID;
             site.Start();
             HttpClient client = site.NewClient();
@@ -154,6 +155,7 @@ namespace Belrolio.Tests
             string cloud = site.Get(client, "/tags.aspx");
             Assert.Contains(">TagGreen</a>", cloud);
             Assert.Contains(">TagGold</a>", cloud);
+            Assert.Contains("“R&amp;D”", site.Get(client, "/tags.aspx?i=" + new Tag().GetList(0, "TagName='R&D'", "")[0].TagID));
         }
 
         [Fact]

@@ -141,6 +141,11 @@ namespace Belrolio.Tests
             list = site.Get(c, "/Admin/List.aspx?categoryid=" + cat2);
             site.PostBack(c, "/Admin/List.aspx", list, "__EVENTTARGET", InRow(list, "name=\"productid\" value=\"" + b + "\"", "btnDel"));
             Assert.Equal(0, new Product().GetCount("productid in (" + a + "," + b + ")"));
+
+            // back to 全部 (0) from another status: the pager keeps status=0
+            for (int i = 0; i < 21; i++) AddProduct("FilterFill" + i, 0, cat1);
+            list = SiteFixture.Text(site.PostBack(c, "/Admin/List.aspx", list, "__EVENTTARGET", F + "ddlStatus", F + "ddlStatus", "-1"));
+            Assert.Contains("List.aspx?status=0&p=2", SiteFixture.Text(site.PostBack(c, "/Admin/List.aspx", list, "__EVENTTARGET", F + "ddlStatus", F + "ddlStatus", "0")));
         }
 
         [Fact]

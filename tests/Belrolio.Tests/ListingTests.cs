@@ -107,18 +107,20 @@ namespace Belrolio.Tests
         public void PostingForSaleSavesPendingListingWithTagsThumbnailAndUnionCopy()
         {
             HttpClient c = Member("seller1");
-            Model.Tag sys = new Model.Tag { TagID = new Tag().GetNewID(), TagName = "saletag", TagState = 1 };
+            Model.Tag sys = new Model.Tag { TagID = new Tag().GetNewID(), TagName = "sale&tag", TagState = 1 };
             new Tag().Add(sys);
-            Assert.Contains("value=\"" + sys.TagID + "|saletag\"", site.Get(c, "/Add.aspx"));
+            string form = site.Get(c, "/Add.aspx");
+            Assert.Contains("value=\"" + sys.TagID + "|sale&amp;tag\"", form);
+            Assert.Contains(">sale&amp;tag</label>", form);
             string title = "SaleShop" + Guid.NewGuid().ToString("N");
-            string reply = SiteFixture.Text(PostForm(c, "/Add.aspx", Sale(title).Concat(new[] { "filedesc_1", "front page", "SysTags", sys.TagID + "|saletag" }).ToArray(), Picture()));
+            string reply = SiteFixture.Text(PostForm(c, "/Add.aspx", Sale(title).Concat(new[] { "filedesc_1", "front page", "SysTags", sys.TagID + "|sale&tag" }).ToArray(), Picture()));
             Assert.Contains("location.href='/Add.aspx'", reply);
 
             Assert.Contains(title, site.Get(c, "/User/List.aspx?status=-1"));
             Model.Product p = Find(title);
             Assert.Equal(-1, p.Status);
             Assert.Equal("seller1", p.UserName);
-            Assert.Equal("saletag|alphatag|betatag", p.TagNames);
+            Assert.Equal("sale&tag|alphatag|betatag", p.TagNames);
             Assert.Equal(sys.TagID.ToString(), p.TagIDs.Split('|')[0]);
             Assert.Equal(3, p.TagIDs.Split('|').Length);
             Assert.True(new Tag().Exists("alphatag") && new Tag().Exists("betatag"));
@@ -131,6 +133,9 @@ namespace Belrolio.Tests
             string sent = Directory.GetFiles(Path.Combine(SiteFixture.Repo, "stubs", "union", "received")).Select(File.ReadAllText).Single(x => x.Contains(title));
             Assert.Contains("<productid>" + p.ProductID + "</productid>", sent);
             Assert.Contains("<action>add</action><siteurl>" + site.Url + "</siteurl>", sent);
+
+            Assert.Contains("alert('价格请填写整数！')", SiteFixture.Text(PostForm(c, "/Add.aspx", Sale("TalkShop").Select(v => v == "12" ? "面议" : v).ToArray())));
+            Assert.Equal(0, new Product().GetCount("title='TalkShop'"));
         }
 
         [Fact]
@@ -155,6 +160,10 @@ namespace Belrolio.Tests
             Assert.Equal("buyer1", p.UserName);
             Assert.Equal("asktag|forumtag|wanttag", p.TagNames);
             Assert.True(new Tag().Exists("wanttag"));
+
+            Assert.Contains("alert('价格请填写整数！')", SiteFixture.Text(Post(c, "/Add2.aspx", "txtTitle", "WantTalk", "ddlCategory", "1", "txtPrice", "面议", "txtTags", "talktag", "description", "price to talk", "btnAdd", "发布")));
+            Assert.Equal(0, new Product().GetCount("title='WantTalk'"));
+            Assert.False(new Tag().Exists("talktag"));
         }
 
         [Fact]
@@ -235,6 +244,11 @@ namespace Belrolio.Tests
             Assert.True(new Product().GetModel(keep).UpdateTime > before);
             Assert.Contains("删除成功", SiteFixture.Text(site.PostBack(c, "/User/List.aspx", list, "__EVENTTARGET", up.Replace("btnUp", "btnDel"))));
             Assert.Equal(0, new Product().GetModel(keep).ProductID);
+
+            // back to 已审核 (0) from 待审核: the pager keeps status=0
+            for (int i = 0; i < 21; i++) AddProduct("MineFill" + i, "lister");
+            pending = SiteFixture.Text(Post(c, "/User/List.aspx", "ddlStatus", "-1", "__EVENTTARGET", F + "ddlStatus"));
+            Assert.Contains("List.aspx?status=0&p=2", SiteFixture.Text(site.PostBack(c, "/User/List.aspx", pending, "__EVENTTARGET", F + "ddlStatus", F + "ddlStatus", "0")));
         }
 
         [Fact]
@@ -279,6 +293,9 @@ namespace Belrolio.Tests
             Assert.Equal("edittag", m.TagNames);
             Assert.Equal("shot", m.ImgDesc);
             Assert.Equal("http://dl.test/v2.zip", m.DownURL);
+
+            Assert.Contains("alert('价格请填写整数！')", SiteFixture.Text(PostForm(c, "/User/edit.aspx?i=" + pid, Edit("TalkTitle").Select(v => v == "9" ? "面议" : v).ToArray())));
+            Assert.Equal("EditedTitle", new Product().GetModel(pid).Title);
         }
 
         [Fact]

@@ -122,9 +122,9 @@ namespace Belrolio.Tests
             HttpClient visitor = site.NewClient();
             visitor.DefaultRequestHeaders.Referrer = new Uri("http://forum.invalid/thread");
             HttpResponseMessage r = visitor.GetAsync("/go.aspx?p=1234&u=" + uid).Result;
-            Assert.Equal(301, (int)r.StatusCode);
+            Assert.Equal(302, (int)r.StatusCode);
             Assert.Equal("/1/234/", r.Headers.Location.OriginalString);
-            visitor.GetAsync("/go.aspx?p=1234&u=" + uid).Wait();
+            Assert.Equal("/1/234/", visitor.GetAsync("/go.aspx?p=1234&u=" + uid).Result.Headers.Location.OriginalString);
             site.NewClient().GetAsync("/go.aspx?p=1234&u=" + uid).Wait();
             Assert.Equal(1, new Effect().GetCount("uid=" + uid + " and pid=1234 and refer='http://forum.invalid/thread'"));
             Assert.Equal(1, new BLL.User().GetModel(uid).Balance);

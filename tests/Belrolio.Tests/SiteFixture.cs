@@ -75,9 +75,9 @@ namespace Belrolio.Tests
             throw new Exception("the site did not start");
         }
 
-        public HttpClient NewClient()
+        public HttpClient NewClient(CookieContainer jar = null)
         {
-            return new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false })
+            return new HttpClient(new HttpClientHandler { CookieContainer = jar ?? new CookieContainer(), AllowAutoRedirect = false })
             {
                 BaseAddress = new Uri(Url), Timeout = TimeSpan.FromMinutes(3)
             };

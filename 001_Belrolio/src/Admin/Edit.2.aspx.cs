@@ -88,6 +88,12 @@ namespace Belrolio.Admin
         //添加
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            int priceValue;
+            if (!int.TryParse(this.txtPrice.Text, out priceValue))
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "price", "alert('价格请填写整数！');", true);
+                return;
+            }
 
             string DescImgURL = "";
             ProductTags pt = new ProductTags();
@@ -178,6 +184,7 @@ namespace Belrolio.Admin
             {
                 model = bll.GetModel(id);
             }
+            else model.ProductID = bll.GetNewID();
             tagids = pt.Add(tagids, tagnames,model.ProductID);
 
             model.Title = title;
@@ -200,7 +207,6 @@ namespace Belrolio.Admin
             model.IsFree = isFree;
             if (isAdd)//添加
             {
-                model.ProductID = bll.GetNewID();
                 model.PathURL = BLL.Product.GetPath(model.ProductID);
                 model.UserName = "源码王";
                 bll.Add(model);

@@ -55,11 +55,11 @@ namespace Belrolio.Admin
 				//绑定系统里的标签
 				StringBuilder sb = new StringBuilder();
 				IList<Belrolio.Model.Tag> tagList = bllTags.GetList(0, "tagstate=1", "");
-				string temp = "<input type=\"checkbox\" name=\"SysTags\" value=\"{0}|{1}\" id=\"SysCheck{2}\"/><label for=\"SysCheck{2}\">{1}</label>";
+				string temp = "<input type=\"checkbox\" name=\"SysTags\" value=\"{0}|{1}\" id=\"SysCheck{2}\"/><label for=\"SysCheck{2}\">{3}</label>";
 				for (int i = 0; i < tagList.Count; i++)
 				{
 					Belrolio.Model.Tag t = tagList[i];
-					sb.Append(string.Format(temp, t.TagID.ToString(), t.TagName, i.ToString()));
+					sb.Append(string.Format(temp, t.TagID.ToString(), HttpUtility.HtmlAttributeEncode(t.TagName), i.ToString(), HttpUtility.HtmlEncode(t.TagName)));
 				}
 				lblSysTags.Text = sb.ToString();
 			}
@@ -67,6 +67,12 @@ namespace Belrolio.Admin
 
 		protected void btnAdd_Click(object sender, EventArgs e)
 		{
+			int priceValue;
+			if (!int.TryParse(this.txtPrice.Text, out priceValue))
+			{
+				ClientScript.RegisterStartupScript(this.GetType(), "price", "alert('价格请填写整数！');", true);
+				return;
+			}
 			string FileAddress, rtnDescription;
 
 			Belrolio.BLL.ProductTag bllPT = new Belrolio.BLL.ProductTag();

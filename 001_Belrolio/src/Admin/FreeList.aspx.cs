@@ -80,7 +80,7 @@ namespace Belrolio.Admin
                         if (int.TryParse(s.Trim(), out v))
                             ids.Add(v.ToString());
                     }
-                    sql = "delete from belrolio_free where id in (" + string.Join(",", ids) + ")";
+                    sql = "delete from belrolio_free where id in (" + (ids.Count > 0 ? string.Join(",", ids) : "0") + ")";
                     break;
                 default:
                     break;

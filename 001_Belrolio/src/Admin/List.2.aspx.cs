@@ -126,7 +126,7 @@ namespace Belrolio.Admin
         private static string SafeIDs(string ids)
         {
             if (string.IsNullOrEmpty(ids))
-                return ids;
+                return "0";
             StringBuilder sb = new StringBuilder();
             foreach (string item in ids.Split(','))
             {
@@ -138,7 +138,7 @@ namespace Belrolio.Admin
                     sb.Append(id);
                 }
             }
-            return sb.ToString();
+            return sb.Length > 0 ? sb.ToString() : "0";
         }
 
         protected void ButtonClick(object sender, EventArgs e)
@@ -195,7 +195,7 @@ namespace Belrolio.Admin
                 strWhere = " status>-1 ";
             else
                 strWhere = "status=" + statusNum;
-            string strUrl = strWhere + "&";
+            string strUrl = "status=" + statusNum + "&";
             MyBind(strWhere, strUrl, "");
         }
         protected void ddlOrder_SelectedIndexChanged(object sender, EventArgs e)

@@ -182,7 +182,7 @@ namespace Belrolio.Admin
         {
             string where;
             if (ddlStatus.SelectedValue == "0") where = " status>-1 "; else where = "status=" + ddlStatus.SelectedValue;
-            MyBind(where, where+"&", "");
+            MyBind(where, "status=" + ddlStatus.SelectedValue + "&", "");
         }
 
         protected void ddlOrder_SelectedIndexChanged(object sender, EventArgs e)

@@ -17,7 +17,7 @@
             <ItemTemplate>
                 <tr>
                     <td><%# Eval("TagID") %><input type="hidden" id="Hidden1" runat="server" value='<%# Eval("TagID") %>' /></td>
-                    <td><a href="/tags.aspx?i=<%# Eval("TagID") %>" target="_blank"><%# Eval("TagName") %></a></td>
+                    <td><a href="/tags.aspx?i=<%# Eval("TagID") %>" target="_blank"><%# Server.HtmlEncode((string)Eval("TagName")) %></a></td>
                     <td><%# Eval("TagNum") %></td>
                     <td><%# Eval("TagState") %></td>
                     <td><%# Eval("AddTime") %></td>

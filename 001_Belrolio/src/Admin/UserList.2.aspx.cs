@@ -93,7 +93,7 @@ namespace Belrolio.Admin
                     if (int.TryParse(s.Trim(), out uid)) idList.Add(uid.ToString());
                 }
             }
-            uids = string.Join(",", idList.ToArray());
+            uids = idList.Count > 0 ? string.Join(",", idList.ToArray()) : "0";
             string sql = "";
             string cz = (sender as Button).CommandArgument;  //获取点击那个按钮
             switch (cz)

@@ -119,7 +119,7 @@ namespace Belrolio.Admin
                     }
                 }
             }
-            userls = ids;
+            userls = ids.Length > 0 ? ids : "0";
             string sql="";
             string s= (sender as Button).CommandArgument;
             switch (s)

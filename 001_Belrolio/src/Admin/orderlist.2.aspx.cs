@@ -66,7 +66,7 @@ namespace Belrolio.Admin
             string strwhere = "";
             if (ddlStatus.SelectedValue == "0")strwhere = " status=0 ";
             else if (ddlStatus.SelectedValue == "1")strwhere = "status=1";
-            MyBind(strwhere, strwhere + "&", "");
+            MyBind(strwhere, "status=" + ddlStatus.SelectedValue + "&", "");
         }
     }
 }

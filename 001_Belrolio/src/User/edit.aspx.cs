@@ -50,6 +50,12 @@ namespace Belrolio.User
         /// <param name="e"></param>
         protected void btnAdd_Click(object sender, EventArgs e)
         {
+            int priceValue;
+            if (!int.TryParse(this.txtPrice.Text, out priceValue))
+            {
+                ClientScript.RegisterStartupScript(this.GetType(), "price", "alert('价格请填写整数！');", true);
+                return;
+            }
             string imgDesc = null;
             model = bll.GetModel(id);
             if (model.ProductID == 0 || model.UserName != UserName)

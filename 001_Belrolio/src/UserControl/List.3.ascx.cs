@@ -45,6 +45,10 @@ namespace Belrolio.UserControl
             else
             {
                 string theme = Request.QueryString["theme"];
+                if (!string.IsNullOrEmpty(theme) && (theme.IndexOfAny(System.IO.Path.GetInvalidFileNameChars()) >= 0 || theme.Trim('.').Length == 0))
+                {
+                    theme = null;//主题名只能是themes下的单个目录名
+                }
                 //从当前请求中尝试获得模板名称
                 string name = !string.IsNullOrEmpty(theme) ? theme : SiteConfig.Instance.ConfigInfo.Theme;
                 string ViewName = SiteConfig.Instance.ConfigInfo.InstallDir + "themes/" + name + "/" + this.ViewName;

@@ -12,7 +12,7 @@ namespace Belrolio.UI
     {
         protected override void OnInit(EventArgs e)
         {
-            if (!(User.Identity.IsAuthenticated && Request.Cookies["12ymadmin"] != null && Request.Cookies["12ymadmin"]["key"] != null))
+            if (!(User.Identity.IsAuthenticated && Request.Cookies["12ymadmin"] != null && Request.Cookies["12ymadmin"]["key"] != null && new Belrolio.BLL.Admin().Exists(User.Identity.Name.Trim())))
             {
                 Response.Redirect("login.aspx", true);
             }

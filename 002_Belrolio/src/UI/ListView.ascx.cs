@@ -49,9 +49,9 @@ namespace Belrolio.UI
                 for (int i = 0; i < arr.Length; i++)
                 {
                     sb.Append("<a href=\"/tags.aspx?i=");
-                    sb.Append(arr[i]);
+                    sb.Append(System.Web.HttpUtility.HtmlAttributeEncode(arr[i]));
                     sb.Append("\">");
-                    sb.Append(namearr[i]); sb.Append("</a> , ");
+                    sb.Append(System.Web.HttpUtility.HtmlEncode(namearr[i])); sb.Append("</a> , ");
                 }
                 return sb.ToString();
             }

@@ -81,8 +81,8 @@ namespace Belrolio.UI
 				tagids = product.TagIDs.Split('|'); tagnames = product.TagNames.Split('|');
 				for (int i = 0; i < tagids.Length; i++)
 				{
-					tag.Append("<a href=\"/tags.aspx?i="); tag.Append(tagids[i]);
-					tag.Append("\">" + tagnames[i] + "</a> , ");
+					tag.Append("<a href=\"/tags.aspx?i="); tag.Append(System.Web.HttpUtility.HtmlAttributeEncode(tagids[i]));
+					tag.Append("\">" + System.Web.HttpUtility.HtmlEncode(tagnames[i]) + "</a> , ");
 				}
 				return tag.ToString();
 			}

@@ -12,7 +12,8 @@ namespace Belrolio.UI
         public string UserName = "";
         protected void Page_Load(object sender, EventArgs e)
         {
-            UserName = this.Server.UrlDecode(this.Request.Cookies["12ymuser"]["key"]);
+            if (this.Request.Cookies["12ymuser"] != null)
+                UserName = this.Server.UrlDecode(this.Request.Cookies["12ymuser"]["key"]);
         }
     }
 }
