@@ -78,7 +78,7 @@ namespace Belrolio.Common
         public static string delLink(string str)
         {
             if (str != null && str.Trim() != "")
-                return Regex.Replace(str, @"(<[a,A][\s\S]*?>)([\s\S]*?)(</[a,A]>)", "$2");
+                return Regex.Replace(str, @"(<[aA]\b[\s\S]*?>)([\s\S]*?)(</[aA]>)", "$2");
             else
                 return str;
         }

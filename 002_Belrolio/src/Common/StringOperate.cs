@@ -84,7 +84,7 @@ namespace Belrolio.Common
             if (str == null || str.Trim() == "")
                 return str;
             else
-                return Regex.Replace(str, @"(<[a,A][\s\S]*?>)([\s\S]*?)(</[a,A]>)", "$2");
+                return Regex.Replace(str, @"(<[aA]\b[\s\S]*?>)([\s\S]*?)(</[aA]>)", "$2");
         }
 
         /// <summary>

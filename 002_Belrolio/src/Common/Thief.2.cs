@@ -127,16 +127,15 @@ namespace Belrolio.Common
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(temp);
             HttpWebResponse res = (HttpWebResponse)req.GetResponse();
             Stream resSt = res.GetResponseStream();
-            long length = res.ContentLength;
-            fileBts = new byte[length];
+            MemoryStream copyStream = new MemoryStream();
 
             int tempSt = 0;
 
-            long index = 0;
             while ((tempSt = resSt.ReadByte()) != -1)
             {
-                fileBts[index++] = Convert.ToByte(tempSt);
+                copyStream.WriteByte(Convert.ToByte(tempSt));
             }
+            fileBts = copyStream.ToArray();
             res.Close();
             return fileBts;
         }
@@ -160,15 +159,16 @@ namespace Belrolio.Common
 
         private string UrlEncode(string url, Encoding enc)
         {
-            byte[] temp = enc.GetBytes(url);
             StringBuilder strB = new StringBuilder();
-            for (int i = 0; i < temp.Length; i++)
+            for (int i = 0; i < url.Length; i++)
             {
-                if (temp[i] < 128) strB.Append((char)temp[i]);
+                if (url[i] < 128) strB.Append(url[i]);
                 else
                 {
-                    strB.Append("%" + temp[i++].ToString("x").PadLeft(2, '0'));
-                    strB.Append("%" + temp[i].ToString("x").PadLeft(2, '0'));
+                    int n = char.IsSurrogatePair(url, i) ? 2 : 1;
+                    foreach (byte b in enc.GetBytes(url.Substring(i, n)))
+                        strB.Append("%" + b.ToString("x").PadLeft(2, '0'));
+                    i += n - 1;
                 }
             }
             return strB.ToString();

@@ -160,19 +160,16 @@ namespace Belrolio.Common
 
             // Get a response stream from the response object.
             Stream stream = webResponse.GetResponseStream();
-            // The response must carry a Content-Length equal to the body size, because the buffer
-            // is allocated from it before any byte is read.
-            long length = webResponse.ContentLength;
-
-            // Dynamic allocated buffer.
-            buffer = new byte[length];
+            // The body is read to its end whatever Content-Length says: it is -1 when the header is
+            // missing or the response is chunked.
+            MemoryStream body = new MemoryStream();
 
             int nSingle;
-            long offset = 0;
             while ((nSingle = stream.ReadByte()) != -1)
             {
-                buffer[offset++] = System.Convert.ToByte(nSingle);
+                body.WriteByte(System.Convert.ToByte(nSingle));
             }
+            buffer = body.ToArray();
             webResponse.Close();
 
             return buffer;
@@ -208,19 +205,21 @@ namespace Belrolio.Common
         /// <returns></returns>
         private string UrlEncode(string url, Encoding enc)
         {
-            // Bytes below 128 are copied unchanged, so '/', '?', '&' and '=' keep their meaning
-            // and a whole URL can be passed. Each byte from 128 up is taken together with the byte
-            // after it as a pair: the bytes b0 a1 become "%b0%a1", in lower-case hex.
-            byte[] bEnc = enc.GetBytes(url);
+            // Characters below 128 are copied unchanged, so '/', '?', '&' and '=' keep their
+            // meaning and a whole URL can be passed. Every other character is written as all of its
+            // bytes in enc, in lower-case hex: in gb2312 the bytes b0 a1 become "%b0%a1", in utf-8
+            // a character of three bytes gives three.
             StringBuilder sb = new StringBuilder();
-            for (int i = 0; i < bEnc.Length; i++)
+            for (int i = 0; i < url.Length; i++)
             {
-                if (bEnc[i] < 128)
-                    sb.Append((char)bEnc[i]);
+                if (url[i] < 128)
+                    sb.Append(url[i]);
                 else
                 {
-                    sb.Append("%" + bEnc[i++].ToString("x").PadLeft(2, '0'));
-                    sb.Append("%" + bEnc[i].ToString("x").PadLeft(2, '0'));
+                    int n = char.IsSurrogatePair(url, i) ? 2 : 1;
+                    foreach (byte b in enc.GetBytes(url.Substring(i, n)))
+                        sb.Append("%" + b.ToString("x").PadLeft(2, '0'));
+                    i += n - 1;
                 }
             }
             return sb.ToString();

@@ -91,7 +91,7 @@ namespace Belrolio.OleDbDAL
             strSql.Append("ProductID=@ProductID,");
             strSql.Append("TagID=@TagID,");
             strSql.Append("UserName=@UserName");
-            strSql.Append(" where ");
+            strSql.Append(" where ProductID=@ProductID and TagID=@TagID ");
             OleDbParameter[] parameters = {
 					new OleDbParameter("@AddTime", OleDbType.Date),
 					new OleDbParameter("@ProductID", OleDbType.Integer,4),

@@ -36,9 +36,10 @@ namespace Belrolio.UI
                             //判断文件类型.是否bmp/gif/pjpeg
                             if (postFile.ContentType == "image/bmp" || postFile.ContentType == "image/gif" || postFile.ContentType == "image/pjpeg")
                             {
-                                if (i == 0)
+                                if (filename == "")
                                 {
                                     MakeThumbnail(postFile.InputStream, path + "s_" + lastFileName, 150, 100, "Cut");
+                                    postFile.InputStream.Position = 0;
                                 }
                                 AddWater(postFile.InputStream, path + lastFileName);
 

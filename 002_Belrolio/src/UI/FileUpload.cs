@@ -79,6 +79,7 @@ namespace Belrolio.UI
                                     if (FilePath == "")
                                     {
                                         MakeThumbnail(UploadPostFile.InputStream, SavePath + "s_" + FileName, 150, 100, "Cut");
+                                        UploadPostFile.InputStream.Position = 0;
                                     }
                                     //加水印
                                     AddWater(UploadPostFile.InputStream, SavePath + FileName);
