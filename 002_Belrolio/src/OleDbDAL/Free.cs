@@ -81,14 +81,13 @@ namespace Belrolio.OleDbDAL
             if (PageIndex > 1)
             {
                 int ii = ((PageIndex - 1) * PageSize);
-                strSql.Append(" id<");
-                strSql.Append("(select min(id) from ");
+                strSql.Append(" id not in ");
                 strSql.Append("(select top " + ii.ToString() + " id from Belrolio_Free ");
                 if (!string.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);
                 }
-                strSql.Append(" order by " + strOrder + "))");
+                strSql.Append(" order by " + strOrder + ")");
                 strSql.Append(" order by " + strOrder);
             }
             else

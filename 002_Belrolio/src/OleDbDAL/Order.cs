@@ -148,16 +148,15 @@ namespace Belrolio.OleDbDAL
 			}
             if (PageIndex > 1)
             {
-                //第N页：取ID小于前面(N-1)*PageSize条记录中最小ID的记录
+                //第N页：取ID不在前面(N-1)*PageSize条记录中的记录
                 int StartId = (PageIndex - 1) * PageSize;
-                strSql.Append(" orderid<");
-                strSql.Append("(select min(orderid) from ");
+                strSql.Append(" orderid not in ");
                 strSql.Append("(select top " + StartId.ToString() + " orderid from Belrolio_order ");
                 if (!string.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);
                 }
-                strSql.Append(" order by " + strOrder + "))");
+                strSql.Append(" order by " + strOrder + ")");
                 strSql.Append(" order by " + strOrder);
             }
             else

@@ -55,15 +55,14 @@ namespace Belrolio.OleDbDAL
             if (PageIndex > 1)
             {
                 int skipCount = (PageIndex - 1) * PageSize;
-                strSql.Append(" updatetime<");
-                strSql.Append("(select min(updatetime) from ");
-                strSql.Append("(select top " + skipCount +" updatetime from Belrolio_Product ");
+                strSql.Append(" productid not in ");
+                strSql.Append("(select top " + skipCount +" productid from Belrolio_Product ");
                 if (!string.IsNullOrEmpty(strWhere))
                 {
 
                     strSql.Append(" where " + strWhere);
                 }
-                strSql.Append(" order by " + strOrder + "))");
+                strSql.Append(" order by " + strOrder + ")");
                 strSql.Append(" order by " + strOrder);
             }
             else

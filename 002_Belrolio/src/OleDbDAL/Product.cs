@@ -335,14 +335,13 @@ namespace Belrolio.OleDbDAL
             {
                 int PageLowerBound = (PageIndex - 1) * PageSize;//首页索引:
 
-                strSql.Append(" updatetime<");
-                strSql.Append("(select min(updatetime) from ");
-                strSql.Append("(select top " + PageLowerBound.ToString() + " updatetime from Belrolio_Product ");
+                strSql.Append(" productid not in ");
+                strSql.Append("(select top " + PageLowerBound.ToString() + " productid from Belrolio_Product ");
                 if (!String.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);
                 }
-                strSql.Append(" order by " + strOrder + "))");
+                strSql.Append(" order by " + strOrder + ")");
 
                 strSql.Append(" order by " + strOrder);
             }

@@ -188,14 +188,13 @@ namespace Belrolio.OleDbDAL
             if (PageIndex > 1)
             {
                 int stratIndex = (PageIndex - 1) * PageSize;
-                strSql.Append(" tagid<");
-                strSql.Append("(select min(tagid) from ");
+                strSql.Append(" tagid not in ");
                 strSql.Append("(select top " + stratIndex.ToString() + " tagid from Belrolio_Tags ");
                 if (!string.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);
                 }
-                strSql.Append(" order by " + strOrder + "))");
+                strSql.Append(" order by " + strOrder + ")");
                 strSql.Append(" order by " + strOrder);
             }
             else

@@ -299,14 +299,13 @@ namespace Belrolio.OleDbDAL
             if (PageIndex > 1)
             {
                 int j = (PageIndex - 1) * PageSize;
-                strSql.Append(" userid<");
-                strSql.Append("(select min(userid) from ");
+                strSql.Append(" userid not in ");
                 strSql.Append("(select top " + j + " userid from Belrolio_users " );
                 if (!string.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);
                 }
-                strSql.Append(" order by " + strOrder + "))");
+                strSql.Append(" order by " + strOrder + ")");
                 strSql.Append(" order by " + strOrder);
             }
             else
