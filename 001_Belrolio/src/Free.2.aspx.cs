@@ -111,7 +111,7 @@ namespace Belrolio
                 }
                 FormsAuthentication.SetAuthCookie(um.UserID.ToString(), true);
                 HttpCookie cookie = new HttpCookie("12ymuser");
-                cookie.Values["key"] = um.UserName;
+                cookie.Values["key"] = Server.UrlEncode(um.UserName);
                 cookie.Expires = DateTime.Now.AddMinutes(300);
                 Response.AppendCookie(cookie);
 

@@ -24,7 +24,7 @@ namespace Belrolio
             int.TryParse(Request["i"], out i); //栏目
             int p;
             int.TryParse(Request["p"], out p);//页数
-            string keyWords = Server.UrlDecode(Request["k"]); //关键词
+            string keyWords = Request["k"]; //关键词
             if (!string.IsNullOrEmpty(keyWords))
             {
                 keyWords = Tools.FilterSql(keyWords); //SQL过滤
@@ -35,7 +35,7 @@ namespace Belrolio
 
             if (!string.IsNullOrEmpty(keyWords))
             {
-                sbWhere.Append("and title like '%");
+                sbWhere.Append(" and title like '%");
                 sbWhere.Append(keyWords);
                 sbWhere.Append("%'");
             }
@@ -46,7 +46,7 @@ namespace Belrolio
             if (p == 0)
                 p = 1;
             List1.Products = bll.GetList(10, p, sbWhere.ToString());
-            PageStr = Tools.PageStr(10, p, bll.GetCount(sbWhere.ToString()), "/Search.aspx?i=" + Request["i"] + "&k=" + Request["k"]);
+            PageStr = Tools.PageStr(10, p, bll.GetCount(sbWhere.ToString()), "/Search.aspx?i=" + Request["i"] + "&k=" + HttpUtility.UrlEncode(Request["k"]));
 
             this.Title = "关键词：" + keyWords + this.Title;
         }

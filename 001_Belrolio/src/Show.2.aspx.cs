@@ -110,6 +110,7 @@ namespace Belrolio
                 && ( !(User.Identity.IsAuthenticated && Context.Request.Cookies["12ymadmin"] != null && Context.Request.Cookies["12ymadmin"]["key"] != null && new BLL.Admin().Exists(User.Identity.Name.Trim())))
                 )
             {
+                P = new Model.Product();//审核中的商品不对外显示
                 return;
             }
             if (mpc != null)

@@ -296,6 +296,12 @@ namespace Belrolio.Tests
             string edit = site.Get(c, "/Admin/Edit.aspx");
             Assert.Contains("|OfferedTag\"", edit);
             Assert.DoesNotContain("PendingTag", edit);
+
+            // ticked on a product, a reviewed tag whose name holds a space is saved whole
+            AddTag(c, "Offered Two", "1");
+            int two = new Tag().GetList(1, "tagname='Offered Two'", "").Single().TagID;
+            Assert.Contains("操作成功", SiteFixture.Text(SaveProduct(c, "/Admin/Edit.aspx", "SpacedTagScript", AddCategory("SpacedCat", true), "0", "", two + "|Offered Two")));
+            Assert.Equal("Offered Two", new Product().GetList(1, 1, "title='SpacedTagScript'", "").Single().TagNames);
         }
 
         [Fact]

@@ -131,7 +131,7 @@ namespace Belrolio.Admin
 			string[] arraySysTag = null;//存放系统添加的tag
 			if (Request.Form["SysTags"] != null)
 			{
-				arraySysTag = Global.TagsSplit(Request.Form["SysTags"]);
+				arraySysTag = Request.Form["SysTags"].Split(',');
 				foreach (string s in arraySysTag)
 				{
 					string[] stemp = s.Split(new char[] { '|' });

@@ -24,7 +24,7 @@ namespace Belrolio.User
         protected void Button1_Click(object sender, EventArgs e)
         {
             Users bll = new Users();
-            Model.User model = bll.GetModelByCache(this.UserID,true);
+            Model.User model = bll.GetModel(this.UserID);
             if (Common.DEncrypt.DESEncrypt.Encrypt(txtOldPass.Text) != model.Password)
             {
                 ClientScript.RegisterStartupScript(this.GetType(), "dsf", "alert('旧密码输入的不正确，请重新输入！');", true);

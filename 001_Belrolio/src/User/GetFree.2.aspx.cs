@@ -79,7 +79,7 @@ namespace Belrolio.User
             if (model != null)
             {
                 hlDownURL.Text = "下载地址：" + model.DownURL;
-                hlDownURL.NavigateUrl = model.DemoURL;
+                hlDownURL.NavigateUrl = model.DownURL;
             }
             else
             {

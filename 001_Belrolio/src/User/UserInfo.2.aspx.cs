@@ -43,7 +43,7 @@ namespace Belrolio.User {
         
         protected void Button1_Click(object sender, EventArgs e) {
             Belrolio.BLL.Users bll = new Users();
-            Belrolio.Model.User model = bll.GetModelByCache(UserID,true);
+            Belrolio.Model.User model = bll.GetModel(UserID);
             model.Email = txtEmail.Text.Trim();
             model.Realname = txtRealName.Text.Trim();
             model.QQ = txtQQ.Text.Trim();
