@@ -26,10 +26,10 @@ namespace Belrolio.BLL
 		/// <summary>
 		/// 删除一条数据
 		/// </summary>
-		public void Delete(int TagID)
+		public void Delete(int ID)
 		{
 			
-			dal.Delete(TagID);
+			dal.Delete(ID);
 		}
 
 		/// <summary>

@@ -12,7 +12,7 @@ namespace Belrolio.Common
         /// </summary>
         public static void DeletePath(string path)
         {
-            string dir = Tools.PhisicalPath + path;
+            string dir = Tools.PhysicalPath + path;
             if (Directory.Exists(dir))
             {
                 Directory.Delete(dir, true);

@@ -138,11 +138,10 @@ namespace Belrolio.Common
             string encUrl = UrlEncode(url, Encoding.GetEncoding("gb2312"));
             HttpWebRequest webRequest = (HttpWebRequest)WebRequest.Create(encUrl);
             HttpWebResponse webResponse = (HttpWebResponse)webRequest.GetResponse();
-            Stream isr = webResponse.GetResponseStream();
 
             // The caller owns this stream and must close it. The response is not closed here, so
             // its connection is held until then.
-            return isr;
+            return webResponse.GetResponseStream();
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace Belrolio.Common
         /// <summary>
         /// 网站的物理根目录(不带结尾的/)
         /// </summary>
-        public static string PhisicalPath = (HttpRuntime.AppDomainAppPath ?? AppDomain.CurrentDomain.BaseDirectory).TrimEnd('/', '\\');
+        public static string PhysicalPath = (HttpRuntime.AppDomainAppPath ?? AppDomain.CurrentDomain.BaseDirectory).TrimEnd('/', '\\');
 
         /// <summary>
         /// 取得网址 url 的页面, 存为网站文件夹 path 的默认页(index.html); 不需要当前请求
@@ -27,7 +27,7 @@ namespace Belrolio.Common
                 client.Encoding = Encoding.UTF8;
                 html = client.DownloadString(Config.SiteConfig.Instance.ConfigInfo.SiteUrl + url);
             }
-            string dir = PhisicalPath + path;
+            string dir = PhysicalPath + path;
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "index.html"), html, Encoding.UTF8);
         }

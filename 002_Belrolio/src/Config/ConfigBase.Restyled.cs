@@ -17,10 +17,10 @@ namespace Belrolio.Config
         private object configInfo = null;
         private object lockHelper = new object();
 
-        protected ConfigBase(string s, object obj)
+        protected ConfigBase(string filePath, object defaultInfo)
         {
-            ConfigFilePath = s;
-            ConfigInfo = obj;
+            ConfigFilePath = filePath;
+            ConfigInfo = defaultInfo;
             Load();
         }
 

@@ -25,10 +25,10 @@ namespace Belrolio.Config
 		}
 
 
-		protected ConfigBase(string s,object  obj)
+		protected ConfigBase(string filePath,object  defaultInfo)
 		{
-			ConfigFilePath=s;
-			ConfigInfo=obj;
+			ConfigFilePath=filePath;
+			ConfigInfo=defaultInfo;
 			Load();
 		}
 		private object lockHelper=new object();

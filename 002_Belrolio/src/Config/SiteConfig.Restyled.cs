@@ -13,7 +13,7 @@ namespace Belrolio.Config
         private Timer generalConfigTimer = new Timer(1000 * 60);
 
         private SiteConfig()
-            : base(Tools.PhisicalPath + "/config/Site.config", new SiteConfigInfo())
+            : base(Tools.PhysicalPath + "/config/Site.config", new SiteConfigInfo())
         {
             generalConfigTimer.AutoReset = true;
             generalConfigTimer.Enabled = true;

@@ -8,7 +8,7 @@ namespace Belrolio.Config
 	{
 		private static SiteConfig singleton;
 		System.Timers.Timer  generalConfigTimer = new System.Timers.Timer(1000*60);
-		private SiteConfig():base(Tools.PhisicalPath+"/config/Site.config",new SiteConfigInfo()){
+		private SiteConfig():base(Tools.PhysicalPath+"/config/Site.config",new SiteConfigInfo()){
 			generalConfigTimer.AutoReset=true;
 			generalConfigTimer.Enabled=true;
 			generalConfigTimer.Elapsed+=new ElapsedEventHandler(Timer_Elapsed);
@@ -33,16 +33,16 @@ namespace Belrolio.Config
 
 		private void Timer_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			object ca1=DataCache.GetCache("autoindex");
-			if(ca1 !=null && ((DateTime)ca1).AddMinutes(ConfigInfo.AutoIndex) >=DateTime.Now){
+			object cachedIndexTime=DataCache.GetCache("autoindex");
+			if(cachedIndexTime !=null && ((DateTime)cachedIndexTime).AddMinutes(ConfigInfo.AutoIndex) >=DateTime.Now){
 			}
 			else{
 				DataCache.SetCache("autoindex",DateTime.Now);
 				Tools.SaveURL("/index.aspx","/");		
 			}
 
-			object ca2=DataCache.GetCache("autolist");
-			if(ca2 !=null && ((DateTime)ca2).AddMinutes(ConfigInfo.AutoList) >=DateTime.Now){
+			object cachedListTime=DataCache.GetCache("autolist");
+			if(cachedListTime !=null && ((DateTime)cachedListTime).AddMinutes(ConfigInfo.AutoList) >=DateTime.Now){
 			}
 			else{
 				DataCache.SetCache("autolist",DateTime.Now);

@@ -17,7 +17,7 @@ namespace Belrolio.IDAL
 		/// Use the same strWhere with GetCount to size the pages: 45 matches at PageSize 10 give 5
 		/// pages.
 		/// </summary>
-		List<Belrolio.Model.Order> GetList(int PageSize,int PageIndex,string strWhere,string strOder);
+		List<Belrolio.Model.Order> GetList(int PageSize,int PageIndex,string strWhere,string strOrder);
 		int GetCount(string strWhere);
 	} 
 }

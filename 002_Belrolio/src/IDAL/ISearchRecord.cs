@@ -8,7 +8,7 @@ namespace Belrolio.IDAL
 	public interface ISearchRecord
 	{
 		void Add(Belrolio.Model.SearchRecord model);
-		void Delete(int TagID);
+		void Delete(int ID);
 		/// <summary>
 		/// A DataSet is disconnected, so no connection stays open after the call.
 		/// </summary>

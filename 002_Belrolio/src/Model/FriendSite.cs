@@ -13,7 +13,7 @@ namespace Belrolio.Model
         private int _siteid = 0;
         private string _sitename;
         private string _siteurl;
-        private DateTime _adtime;
+        private DateTime _addtime;
         private string _siteintro;
         private string _logourl;
         private int? _orderid = 0;
@@ -50,8 +50,8 @@ namespace Belrolio.Model
         /// </summary>
         public DateTime AddTime
         {
-            set { _adtime = value; }
-            get { return _adtime; }
+            set { _addtime = value; }
+            get { return _addtime; }
         }
         /// <summary>
         /// 站点简介

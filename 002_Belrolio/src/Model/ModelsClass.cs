@@ -587,13 +587,13 @@ namespace Belrolio.Model
         }
         public static Tag Tag(DbDataReader dr)
         {
-            Tag pc = new Tag();
+            Tag tag = new Tag();
             if (dr.Read())
             {
-                pc = ToTag(dr);
+                tag = ToTag(dr);
             }
             dr.Close();
-            return pc;
+            return tag;
         }
 
         private static Tag ToTag(DbDataReader dr)

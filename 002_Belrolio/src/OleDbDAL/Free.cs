@@ -80,9 +80,9 @@ namespace Belrolio.OleDbDAL
             }
             if (PageIndex > 1)
             {
-                int ii = ((PageIndex - 1) * PageSize);
+                int skipCount = ((PageIndex - 1) * PageSize);
                 strSql.Append(" id not in ");
-                strSql.Append("(select top " + ii.ToString() + " id from Belrolio_Free ");
+                strSql.Append("(select top " + skipCount.ToString() + " id from Belrolio_Free ");
                 if (!string.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);
@@ -104,10 +104,10 @@ namespace Belrolio.OleDbDAL
             string strSql = "select count(id) from Belrolio_Free ";
             if (!string.IsNullOrEmpty(strWhere))
                 strSql += " where " + strWhere;
-            object n = DbHelperOle.GetSingle(strSql);
-            int n1 = 0;
-            int.TryParse(n.ToString(), out n1);
-            return n1;
+            object obj = DbHelperOle.GetSingle(strSql);
+            int count = 0;
+            int.TryParse(obj.ToString(), out count);
+            return count;
         }
 	}
 }

@@ -149,9 +149,9 @@ namespace Belrolio.OleDbDAL
             if (PageIndex > 1)
             {
                 //第N页：取ID不在前面(N-1)*PageSize条记录中的记录
-                int StartId = (PageIndex - 1) * PageSize;
+                int skipCount = (PageIndex - 1) * PageSize;
                 strSql.Append(" orderid not in ");
-                strSql.Append("(select top " + StartId.ToString() + " orderid from Belrolio_order ");
+                strSql.Append("(select top " + skipCount.ToString() + " orderid from Belrolio_order ");
                 if (!string.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);

@@ -285,8 +285,7 @@ namespace Belrolio.OleDbDAL
                 strSql.Append(" order by " + strOrder);
             }
 
-            OleDbDataReader sqr = DbHelperOle.ExecuteReader(strSql.ToString());
-            return sqr;
+            return DbHelperOle.ExecuteReader(strSql.ToString());
         }
         /// <summary>
         /// 某会员发布的数据列表
@@ -357,8 +356,7 @@ namespace Belrolio.OleDbDAL
         public DbDataReader GetList(int PageSize, int PageIndex, string flds, string strWhere, string strOrder)
         {
             string strSql = ListSql(PageSize, flds, PageIndex, strWhere, strOrder);
-            OleDbDataReader sqr = DbHelperOle.ExecuteReader(strSql);
-            return sqr;
+            return DbHelperOle.ExecuteReader(strSql);
         }
         /// <summary>
         /// 获得数据总行数
@@ -368,9 +366,9 @@ namespace Belrolio.OleDbDAL
             String strSql = "select count(productid) from belrolio_product ";
             if (!String.IsNullOrEmpty(strWhere)) strSql += " where " + strWhere;
             object obj =DbHelperOle.GetSingle(strSql);
-            int cunt;
-            int.TryParse(obj.ToString(), out cunt);
-            return cunt;
+            int count;
+            int.TryParse(obj.ToString(), out count);
+            return count;
         }
 	}
 }

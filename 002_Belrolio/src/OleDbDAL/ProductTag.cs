@@ -25,34 +25,34 @@ namespace Belrolio.OleDbDAL
 
             string[] ids = tagIDs.Split('|');
             string[] names = tagNames.Split('|');
-            StringBuilder x = new StringBuilder();
-            Tag tagBll = new Tag();
+            StringBuilder savedIDs = new StringBuilder();
+            Tag tagDal = new Tag();
             for (int i = 0; i < names.Length; i++)
             {
                 if (names[i].Trim() == "") continue;
                 //是旧的ID
-                Belrolio.Model.Tag x1=tagBll.GetModel(names[i]);
-                if (x1.TagID == 0)
+                Belrolio.Model.Tag tag=tagDal.GetModel(names[i]);
+                if (tag.TagID == 0)
                 {
-                    x1 = new Model.Tag();
-                    x1.TagName = names[i];
+                    tag = new Model.Tag();
+                    tag.TagName = names[i];
 
-                    x1.TagID=tagBll.GetNewID();
-                    tagBll.Add(x1);
+                    tag.TagID=tagDal.GetNewID();
+                    tagDal.Add(tag);
                 }
                 else {
-                    x1.TagNum += 1;
-                    tagBll.Update(x1);
+                    tag.TagNum += 1;
+                    tagDal.Update(tag);
                 }
                 Belrolio.Model.ProductTag ptModel = new Model.ProductTag();
                 ptModel.ProductID = productID;
-                ptModel.TagID = x1.TagID;
+                ptModel.TagID = tag.TagID;
                 Add(ptModel);
-                x.Append(x1.TagID);
-                x.Append('|');
+                savedIDs.Append(tag.TagID);
+                savedIDs.Append('|');
 
             }
-            string re = x.ToString(); ;
+            string re = savedIDs.ToString(); ;
             if(re.EndsWith("|"))
                 re= re.Substring(0,re.Length-1);
             return re;

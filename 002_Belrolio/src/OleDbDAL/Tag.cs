@@ -187,9 +187,9 @@ namespace Belrolio.OleDbDAL
             }
             if (PageIndex > 1)
             {
-                int stratIndex = (PageIndex - 1) * PageSize;
+                int startIndex = (PageIndex - 1) * PageSize;
                 strSql.Append(" tagid not in ");
-                strSql.Append("(select top " + stratIndex.ToString() + " tagid from Belrolio_Tags ");
+                strSql.Append("(select top " + startIndex.ToString() + " tagid from Belrolio_Tags ");
                 if (!string.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);

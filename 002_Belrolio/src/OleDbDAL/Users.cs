@@ -298,9 +298,9 @@ namespace Belrolio.OleDbDAL
             }
             if (PageIndex > 1)
             {
-                int j = (PageIndex - 1) * PageSize;
+                int skipCount = (PageIndex - 1) * PageSize;
                 strSql.Append(" userid not in ");
-                strSql.Append("(select top " + j + " userid from Belrolio_users " );
+                strSql.Append("(select top " + skipCount + " userid from Belrolio_users " );
                 if (!string.IsNullOrEmpty(strWhere))
                 {
                     strSql.Append(" where " + strWhere);

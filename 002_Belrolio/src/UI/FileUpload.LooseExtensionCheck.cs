@@ -170,8 +170,8 @@ namespace Belrolio.UI
         /// 在图片上生成文字水印          
         /// </summary>          
         /// <param name="input">源图片流</param>          
-        /// <param name="Path_sy">生成的带文字水印的图片路径</param>          
-        private static void AddWater(Stream input, string Path_sy)
+        /// <param name="savePath">生成的带文字水印的图片路径</param>          
+        private static void AddWater(Stream input, string savePath)
         {
             string addText = "示例水印 demo-site.example";
 
@@ -184,7 +184,7 @@ namespace Belrolio.UI
             try
             {
                 g.DrawString(addText, f, b, 35, 35);//左上角坐标                
-                bmp.Save(Path_sy);
+                bmp.Save(savePath);
             }
             catch
             {
@@ -204,9 +204,9 @@ namespace Belrolio.UI
         /// 在图片上生成图片水印
         /// </summary>
         /// <param name="input">Input stream</param>
-        /// <param name="Path_syp">要保存的路径</param>
+        /// <param name="savePath">要保存的路径</param>
         /// <param name="watermarkpath">水印路径</param>
-        private static void AddWaterPic(Stream input, string Path_syp, string watermarkpath)
+        private static void AddWaterPic(Stream input, string savePath, string watermarkpath)
         {
             System.Drawing.Image image = System.Drawing.Image.FromStream(input);
             System.Drawing.Image copyImage = System.Drawing.Image.FromFile(watermarkpath);
@@ -219,7 +219,7 @@ namespace Belrolio.UI
                 g.DrawImage(copyImage, new System.Drawing.Rectangle(image.Width - copyImage.Width, image.Height - copyImage.Height, copyImage.Width, copyImage.Height),
                 0, 0, copyImage.Width, copyImage.Height,
                 System.Drawing.GraphicsUnit.Pixel);
-                bmp.Save(Path_syp);
+                bmp.Save(savePath);
             }
             catch
             {

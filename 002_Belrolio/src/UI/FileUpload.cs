@@ -227,8 +227,8 @@ namespace Belrolio.UI
         /// 图片加水印
         /// </summary>
         /// <param name="input">图片流</param>
-        /// <param name="Path_sy">保存路径</param>
-        private static void AddWater(Stream input, string Path_sy)
+        /// <param name="savePath">保存路径</param>
+        private static void AddWater(Stream input, string savePath)
         {
             String addText = "示例水印 sample-site.example";
             System.Drawing.Image image = System.Drawing.Image.FromStream(input);
@@ -240,7 +240,7 @@ namespace Belrolio.UI
             try
             {
                 g.DrawString(addText, font, brush, 35, 35);
-                bitmap.Save(Path_sy);
+                bitmap.Save(savePath);
             }
             catch
             {
@@ -258,9 +258,9 @@ namespace Belrolio.UI
         /// 图片上加图片
         /// </summary>
         /// <param name="input">图片流</param>
-        /// <param name="Path_syp">保存路径</param>
+        /// <param name="savePath">保存路径</param>
         /// <param name="watermarkpath">图片水印</param>
-        private static void AddWaterPic(Stream input, string Path_syp, string watermarkpath)
+        private static void AddWaterPic(Stream input, string savePath, string watermarkpath)
         {
 
             System.Drawing.Image image = System.Drawing.Image.FromStream(input);
@@ -273,7 +273,7 @@ namespace Belrolio.UI
             try
             {
                 g.DrawImage(copyImage, new Rectangle(image.Width - copyImage.Width, image.Height - copyImage.Height, copyImage.Width, copyImage.Height), 0, 0, copyImage.Width, copyImage.Height, GraphicsUnit.Pixel);
-                bitmap.Save(Path_syp);
+                bitmap.Save(savePath);
             }
             catch
             {

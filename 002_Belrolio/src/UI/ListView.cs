@@ -45,8 +45,8 @@ namespace Belrolio.UI
 		{
 			get
 			{
-				string tmp = StringOperate.delHtml(Product.Description);
-				return (DescriptionSize == 0) ? tmp : StringOperate.CutString(tmp, DescriptionSize, "...");
+				string text = StringOperate.delHtml(Product.Description);
+				return (DescriptionSize == 0) ? text : StringOperate.CutString(text, DescriptionSize, "...");
 			}
 		}
 		/// <summary>
@@ -65,9 +65,9 @@ namespace Belrolio.UI
 					imgURL = "/images/nopic.gif";
 				else
 				{
-					int tmp = imgURL.LastIndexOf("/");
-					string tmpstr = imgURL.Substring(0, tmp); tmpstr += "/s_";
-					imgURL = tmpstr + imgURL.Substring(tmp + 1);// 缩略图
+					int index = imgURL.LastIndexOf("/");
+					string front = imgURL.Substring(0, index); front += "/s_";
+					imgURL = front + imgURL.Substring(index + 1);// 缩略图
 				}
 				return imgURL;
 			}

@@ -24,8 +24,7 @@ namespace Belrolio.Common.DEncrypt
         /// <returns>随机字符串</returns>
         public static string GetSecurity()
         {
-            string RanStr = HashEncoding(GetRandomValue());
-            return RanStr;
+            return HashEncoding(GetRandomValue());
         }
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace Belrolio.Common.DEncrypt
                 RandomClass.GetBytes(RandomBytes);
             }
             int RandomNumber = (BitConverter.ToInt32(RandomBytes, 0) & int.MaxValue) % (int.MaxValue - 1) + 1;
-            string RandomValue = RandomNumber.ToString();
-            return RandomValue;
+            return RandomNumber.ToString();
         }
 
         /// <summary>

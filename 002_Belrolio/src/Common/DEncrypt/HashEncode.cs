@@ -17,8 +17,7 @@ namespace Belrolio.Common.DEncrypt
         public static string GetSecurity()
         {
             //得到哈希码
-            string Security = HashEncoding(GetRandomValue());
-            return Security;
+            return HashEncoding(GetRandomValue());
         }
 
         /// <summary>
@@ -32,9 +31,8 @@ namespace Belrolio.Common.DEncrypt
             {
                 rng.GetBytes(buffer);
             }
-            int value = (BitConverter.ToInt32(buffer, 0) & 0x7fffffff) % (0x7fffffff - 1) + 1;
-            string RamNum = value.ToString();
-            return RamNum;
+            int value = (BitConverter.ToInt32(buffer, 0) & int.MaxValue) % (int.MaxValue - 1) + 1;
+            return value.ToString();
         }
         /// <summary>
         /// 获取哈希码
