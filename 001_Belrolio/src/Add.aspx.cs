@@ -37,7 +37,7 @@ namespace Belrolio
                 return;
             }
             Belrolio.BLL.Product bll = new BLL.Product();
-            Belrolio.BLL.ProductTag bllTag = new BLL.ProductTag();
+            Belrolio.BLL.ProductTag bllProductTag = new BLL.ProductTag();
 
             int productid = bll.GetNewID();
 
@@ -45,7 +45,7 @@ namespace Belrolio
             string filename = Belrolio.UI.FileUpload.Save(out msg);
 
             string title = this.txtTitle.Text;
-            string catetoryID = this.ddlCategory.SelectedValue;
+            string categoryID = this.ddlCategory.SelectedValue;
             string url = this.txtURL.Text;
             string description = Request["description"];
             string price = this.txtPrice.Text;
@@ -80,13 +80,13 @@ namespace Belrolio
             }
             if (TagIDS.EndsWith("|")) TagIDS = TagIDS.Substring(0, TagIDS.Length - 1);
             if (TagNames.EndsWith("|")) TagNames = TagNames.Substring(0, TagNames.Length - 1);
-            TagIDS = bllTag.Add(TagIDS, TagNames, productid);
+            TagIDS = bllProductTag.Add(TagIDS, TagNames, productid);
             //tags TagIDS TagNames 
 
             Belrolio.Model.Product model = new Model.Product();
 
             model.Title = title;
-            model.CategoryID = int.Parse(catetoryID);
+            model.CategoryID = int.Parse(categoryID);
             model.ImgURL = filename;
             model.DemoURL = url;
             model.Description = description;

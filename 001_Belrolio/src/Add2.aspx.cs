@@ -38,12 +38,12 @@ namespace Belrolio
                 return;
             }
             Belrolio.BLL.Product bll = new BLL.Product();
-            Belrolio.BLL.ProductTag bllTag = new BLL.ProductTag();
+            Belrolio.BLL.ProductTag bllProductTag = new BLL.ProductTag();
 
             int productid = bll.GetNewID();
 
             string title = this.txtTitle.Text;
-            string catetoryID = this.ddlCategory.SelectedValue;
+            string categoryID = this.ddlCategory.SelectedValue;
             string url = this.txtURL.Text;
             string description = Request["description"];
             string price = this.txtPrice.Text;
@@ -78,13 +78,13 @@ namespace Belrolio
             }
             if (TagIDS.EndsWith("|")) TagIDS = TagIDS.Substring(0, TagIDS.Length - 1);
             if (TagNames.EndsWith("|")) TagNames = TagNames.Substring(0, TagNames.Length - 1);
-            TagIDS = bllTag.Add(TagIDS, TagNames, productid);
+            TagIDS = bllProductTag.Add(TagIDS, TagNames, productid);
             //tags TagIDS TagNames 
 
             Belrolio.Model.Product model = new Model.Product();
 
             model.Title = title;
-            model.CategoryID = int.Parse(catetoryID);
+            model.CategoryID = int.Parse(categoryID);
             model.DemoURL = url;
             model.Description = description;
             model.Price = int.Parse(price);

@@ -54,14 +54,14 @@ namespace Belrolio
                         {
                             GetCode.Visible = false;
                             EffectsCode.Visible = true;
-                            TextBox1.Text = RecommandStr(model, User.Identity.Name);
+                            TextBox1.Text = RecommendStr(model, User.Identity.Name);
                         }
                     }
 
                 }
             }
         }
-        private string RecommandStr(Belrolio.Model.Product m, string userid)
+        private string RecommendStr(Belrolio.Model.Product m, string userid)
         {
             //1、概述，演示
 
@@ -85,7 +85,7 @@ namespace Belrolio
             Model.User um = u.GetModel(txtUserName.Text.Trim());
             if (um != null && DESEncrypt.Encrypt(txtPassWord.Text.Trim()) != um.Password)
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "sadfe", "alert('该帐号已经存在，但您输入的密码不正确，请输入正确密码或选择其他帐号注册！');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "wrongPassword", "alert('该帐号已经存在，但您输入的密码不正确，请输入正确密码或选择其他帐号注册！');", true);
                 return;
             }
             else
@@ -122,7 +122,7 @@ namespace Belrolio
                     Belrolio.Model.Product model = bll.GetModel(pid);
                     if (model != null)
                     {
-                        TextBox1.Text = RecommandStr(model, um.UserID.ToString());
+                        TextBox1.Text = RecommendStr(model, um.UserID.ToString());
                         this.Title = model.Title + this.Title;
                     }
                 }

@@ -37,14 +37,14 @@ namespace Belrolio
 						{
 							GetCode.Visible = false;
 							EffectsCode.Visible = true;
-							TextBox1.Text = RecommandStr(model, User.Identity.Name);
+							TextBox1.Text = RecommendStr(model, User.Identity.Name);
 						}
 					}
 				}
 			}
 		}
 
-		private string RecommandStr(Belrolio.Model.Product m, string userid)
+		private string RecommendStr(Belrolio.Model.Product m, string userid)
 		{
 			StringBuilder str = new StringBuilder(m.Title);
 			str.Append("\r\n");
@@ -107,7 +107,7 @@ namespace Belrolio
 					Belrolio.Model.Product model = bllProd.GetModel(id);
 					if (model.ProductID != 0)
 					{
-						TextBox1.Text = RecommandStr(model, user.UserID.ToString());
+						TextBox1.Text = RecommendStr(model, user.UserID.ToString());
 						this.Title = model.Title + this.Title;
 					}
 				}
@@ -118,7 +118,7 @@ namespace Belrolio
 			}
 			else
 			{
-				ClientScript.RegisterStartupScript(GetType(), "sadfe", "alert('该帐号已经存在，但您输入的密码不正确，请输入正确密码或选择其他帐号注册！');", true);
+				ClientScript.RegisterStartupScript(GetType(), "wrongPassword", "alert('该帐号已经存在，但您输入的密码不正确，请输入正确密码或选择其他帐号注册！');", true);
 
 			}
 		}

@@ -46,8 +46,8 @@ namespace Belrolio
             BasicList1.Products = bllProduct.GetModelBaseList(10, "status>-1", "updatetime desc,productid desc");
             BasicList2.Products = bllProduct.GetModelBaseList(10, "status>0", "updatetime desc,productid desc");
             BasicList3.Products = bllProduct.GetModelBaseList(10, "status>-1", "PurchaseIntentNum desc,productid desc");
-            BLL.Tags bll2 = new BLL.Tags();
-            TagsList1.Tags = bll2.GetModelList(12, "", "");
+            BLL.Tags bllTags = new BLL.Tags();
+            TagsList1.Tags = bllTags.GetModelList(12, "", "");
             string strwhere = "status>-1 ";
             if(ClassID!=0)
             strwhere += " and CategoryID=" + ClassID.ToString();

@@ -27,16 +27,16 @@ namespace Belrolio
         private void UserLogin(string name, string pass)
         {
             Users users = new Users();
-            Model.User ms = users.GetModel(name);
-            if (ms != null && DESEncrypt.Encrypt(pass) == ms.Password)
+            Model.User model = users.GetModel(name);
+            if (model != null && DESEncrypt.Encrypt(pass) == model.Password)
             {
-                ms.LastLoginIP = Tools.GetIP();
-                ms.LastLoginTime = DateTime.Now;
-                ms.LoginTimes += 1;
-                users.Update(ms);
-                FormsAuthentication.SetAuthCookie(ms.UserID.ToString(), true);
+                model.LastLoginIP = Tools.GetIP();
+                model.LastLoginTime = DateTime.Now;
+                model.LoginTimes += 1;
+                users.Update(model);
+                FormsAuthentication.SetAuthCookie(model.UserID.ToString(), true);
                 HttpCookie cookie = new HttpCookie("12ymuser");
-                cookie.Values["key"] = Server.UrlEncode(ms.UserName);
+                cookie.Values["key"] = Server.UrlEncode(model.UserName);
                 cookie.Expires = DateTime.Now.AddMinutes(300);
 
                 Response.AppendCookie(cookie);
@@ -44,7 +44,7 @@ namespace Belrolio
             }
             else
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "dasf", "alert('登录失败！');history.go(-1);", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "loginFailed", "alert('登录失败！');history.go(-1);", true);
             }
         }
 

@@ -37,7 +37,7 @@ namespace Belrolio
 			}
 			else
 			{
-				ClientScript.RegisterStartupScript(GetType(), "dasf", "alert('登录失败！');history.go(-1);", true);
+				ClientScript.RegisterStartupScript(GetType(), "loginFailed", "alert('登录失败！');history.go(-1);", true);
 			}
 		}
 

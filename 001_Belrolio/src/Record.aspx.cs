@@ -16,7 +16,7 @@ namespace Belrolio
         {
             if (!this.User.Identity.IsAuthenticated)
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "sdf", "alert('请先登陆！');document.location='Default.aspx'", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "loginFirst", "alert('请先登陆！');document.location='Default.aspx'", true);
                 return;
             }
 

@@ -13,7 +13,7 @@ namespace Belrolio
             Belrolio.BLL.Users bll = new Belrolio.BLL.Users();
             if (bll.Exists(this.txtUserName.Text.Trim()))
             {
-                ClientScript.RegisterStartupScript(GetType(), "sadfe", "alert('该帐号已经被注册，请选择其他帐号！');", true);
+                ClientScript.RegisterStartupScript(GetType(), "userNameTaken", "alert('该帐号已经被注册，请选择其他帐号！');", true);
             }
             else
             {
@@ -30,10 +30,10 @@ namespace Belrolio
                 //建立用户名验证的FormsCookies
                 System.Web.Security.FormsAuthentication.SetAuthCookie(m.UserID.ToString(), true);
                 //建立用户名验证的Cookies
-                System.Web.HttpCookie Cookies = new HttpCookie("12ymuser");
-                Cookies.Values["key"] = Server.UrlEncode(m.UserName);
-                Cookies.Expires = DateTime.Now.AddMinutes(30);
-                Response.AppendCookie(Cookies);
+                System.Web.HttpCookie cookie = new HttpCookie("12ymuser");
+                cookie.Values["key"] = Server.UrlEncode(m.UserName);
+                cookie.Expires = DateTime.Now.AddMinutes(30);
+                Response.AppendCookie(cookie);
                 Tools.ShowMessage("恭喜您，注册成功，正在转入用户中心！", "User/index.aspx");
             }
         }

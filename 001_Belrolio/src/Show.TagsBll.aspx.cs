@@ -101,7 +101,7 @@ namespace Belrolio
             if (P == null)
             {
                 P = new Model.Product();
-                ClientScript.RegisterStartupScript(this.GetType(),"sdf","alert('该商品已经不存在！')",true);
+                ClientScript.RegisterStartupScript(this.GetType(),"productGone","alert('该商品已经不存在！')",true);
                 return;
             }
             BLL.ProductCategory bllpc = new BLL.ProductCategory();
@@ -128,8 +128,8 @@ namespace Belrolio
             BasicList1.Products = bll.GetModelBaseList(10, "status>-1", "updatetime desc,productid desc");
             BasicList2.Products = bll.GetModelBaseList(10, "status>0", "updatetime desc,productid desc");
             BasicList3.Products = bll.GetModelBaseList(10, "status>-1", "PurchaseIntentNum desc,productid desc");
-            BLL.Tags bll2 = new BLL.Tags();
-            TagsList1.Tags =bll2.GetModelList(12,"","");
+            BLL.Tags bllTags = new BLL.Tags();
+            TagsList1.Tags =bllTags.GetModelList(12,"","");
         }
     }
 }

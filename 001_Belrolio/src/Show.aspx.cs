@@ -100,18 +100,18 @@ namespace Belrolio
 
             if (P.ProductID == 0)
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "sdf", "alert('该商品已经不存在！');document.location='/'", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "productGone", "alert('该商品已经不存在！');document.location='/'", true);
                 return;
             }
-            Belrolio.BLL.ProductCategory bll2 = new Belrolio.BLL.ProductCategory();
-            Belrolio.Model.ProductCategory c = bll2.GetModel(P.CategoryID);
+            Belrolio.BLL.ProductCategory bllCategory = new Belrolio.BLL.ProductCategory();
+            Belrolio.Model.ProductCategory c = bllCategory.GetModel(P.CategoryID);
             if (P.Status != -1 || ((this.User.Identity.IsAuthenticated && (Request.Cookies["12ymadmin"] != null) && (Request.Cookies["12ymadmin"]["key"] != null) && new Belrolio.BLL.Admin().Exists(User.Identity.Name.Trim()))))
             {
             }
             else
             {
                 P = new Belrolio.Model.Product();//审核中的商品不对外显示
-                ClientScript.RegisterStartupScript(this.GetType(), "sdf", "alert('该商品已经不存在！');document.location='/'", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "productGone", "alert('该商品已经不存在！');document.location='/'", true);
                 return;
             }
 

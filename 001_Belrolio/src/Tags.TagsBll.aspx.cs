@@ -24,8 +24,8 @@ namespace Belrolio
                 Product bll = new Product();
                 BasicList1.Products = bll.GetModelBaseListByTagID(TagID,100);
 
-                BLL.Tags bll2 = new BLL.Tags();
-                this.Page.Title ="“"+ HttpUtility.HtmlEncode(bll2.GetModel(TagID).TagName) + "”的相关信息_" + this.Page.Title;
+                BLL.Tags bllTags = new BLL.Tags();
+                this.Page.Title ="“"+ HttpUtility.HtmlEncode(bllTags.GetModel(TagID).TagName) + "”的相关信息_" + this.Page.Title;
 
             }
             else

@@ -14,8 +14,8 @@ namespace Belrolio
         protected void Page_Load(object sender, EventArgs e)
         {
             Belrolio.BLL.Product p = new BLL.Product();
-            string pname = txtUserName.Text;//Page_Init 按 i 或 n 找到的会员
-            this.BasicList1.Products = p.GetModelBaseListByUserName(pname);
+            string userName = txtUserName.Text;//Page_Init 按 i 或 n 找到的会员
+            this.BasicList1.Products = p.GetModelBaseListByUserName(userName);
            
         }
     }

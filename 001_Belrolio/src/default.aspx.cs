@@ -13,7 +13,7 @@ namespace Belrolio
              BLL.User bll = new BLL.User();
             if (bll.Exists(txtUserName.Text.Trim())) 
             {
-                ClientScript.RegisterStartupScript(GetType(), "sadfe", "alert('该帐号已经被注册，请选择其他帐号！');", true);
+                ClientScript.RegisterStartupScript(GetType(), "userNameTaken", "alert('该帐号已经被注册，请选择其他帐号！');", true);
             }else
             {
                  Model.User model = new Model.User();

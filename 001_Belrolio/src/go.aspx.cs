@@ -15,7 +15,7 @@ namespace Belrolio
         {
             int pid = 0;
             int uid;
-            string u = Config.SiteConfig.Instance.ConfigInfo.SiteUrl;
+            string url = Config.SiteConfig.Instance.ConfigInfo.SiteUrl;
             int.TryParse(Request.QueryString["p"], out pid);
             if (int.TryParse(Request.QueryString["u"], out uid) && Request.Cookies["12ymgo"] == null)
             {
@@ -39,9 +39,9 @@ namespace Belrolio
                     Response.Cookies.Add(cookie);
                 }
             }
-            if (pid != 0) u = Product.GetPath(pid);
+            if (pid != 0) url = Product.GetPath(pid);
             Response.Status = "302 Found";
-            Response.AddHeader("Location", u);
+            Response.AddHeader("Location", url);
         }
     }
 }

@@ -70,7 +70,7 @@ namespace Belrolio.Admin
             }
             bll.ClearCache();
             MyBind();
-            ClientScript.RegisterStartupScript(this.GetType(), "sdf", "alert('ok');", true);
+            ClientScript.RegisterStartupScript(this.GetType(), "saved", "alert('ok');", true);
         }
     }
 }

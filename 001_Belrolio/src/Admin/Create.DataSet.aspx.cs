@@ -41,22 +41,22 @@ namespace Belrolio.Admin {
         public static void CreateProduct(string strWhere) {
             Product bll = new Product();
             System.Data.DataTable dtpt = bll.GetList(0, "productid", " status>-1 "+strWhere, " updatetime desc").Tables[0];
-            int cid;
+            int productId;
             foreach (System.Data.DataRow dr in dtpt.Rows) {
-                if (int.TryParse(dr["productid"].ToString(), out cid))  Belrolio.BLL.Product.SaveStatic(cid);
+                if (int.TryParse(dr["productid"].ToString(), out productId))  Belrolio.BLL.Product.SaveStatic(productId);
             }
         }
 
         protected void txtTopNew_Click(object sender, EventArgs e)
         {
-            int p;
-            if (int.TryParse(this.txtTopNew.Text.Trim(), out p))
+            int top;
+            if (int.TryParse(this.txtTopNew.Text.Trim(), out top))
             {
                 Product bll = new Product();
-                System.Data.DataTable dtpt =bll.GetList(p, "productid", " status>-1 ", " addtime desc").Tables[0];
-                int cid;
+                System.Data.DataTable dtpt =bll.GetList(top, "productid", " status>-1 ", " addtime desc").Tables[0];
+                int productId;
                 foreach (System.Data.DataRow dr in dtpt.Rows) {
-                    if (int.TryParse(dr["productid"].ToString(), out cid))  Belrolio.BLL.Product.SaveStatic(cid);
+                    if (int.TryParse(dr["productid"].ToString(), out productId))  Belrolio.BLL.Product.SaveStatic(productId);
                 }
                 Tools.ShowMessage("最新" + this.txtTopNew.Text + "条详情页面生成成功！", "/Admin/create.aspx");
             }

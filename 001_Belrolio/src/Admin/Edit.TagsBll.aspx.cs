@@ -95,10 +95,10 @@ namespace Belrolio.Admin
                 return;
             }
 
-            string DescImgURL = "";
+            string rtnDescription = "";
             ProductTags pt = new ProductTags();
 
-            string imgurl = Belrolio.UI.FileUpload.Save(out DescImgURL);
+            string imgurl = Belrolio.UI.FileUpload.Save(out rtnDescription);
             string strhidImg = txtImgURL.Text.Trim();
             string[] img = strhidImg.Split('|');
             string strhidImgDesc = txtImgDesc.Text.Trim();
@@ -110,7 +110,7 @@ namespace Belrolio.Admin
                     if (!string.IsNullOrEmpty(img[i]))
                     {
                         imgurl += img[i] + "|";
-                        DescImgURL += imgDesc[i] + "|";
+                        rtnDescription += imgDesc[i] + "|";
                     }
                 }
             }
@@ -119,9 +119,9 @@ namespace Belrolio.Admin
             {
                 imgurl = imgurl.Substring(0, imgurl.Length - 1);
             }
-            if (DescImgURL.EndsWith("|"))
+            if (rtnDescription.EndsWith("|"))
             {
-                DescImgURL = DescImgURL.Substring(0, DescImgURL.Length - 1);
+                rtnDescription = rtnDescription.Substring(0, rtnDescription.Length - 1);
             }
             //更新是否求购
             bool isAsk = rblIsAsk.SelectedValue == "1" ? true : false;
@@ -197,7 +197,7 @@ namespace Belrolio.Admin
             model.QQ = qq;
             model.Tel = tel;
             model.EMail = mail;
-            model.ImgDesc = DescImgURL;
+            model.ImgDesc = rtnDescription;
             model.TagIDs = tagids;
             model.TagNames = tagnames;
             model.UpdateTime = DateTime.Now;

@@ -120,7 +120,7 @@ namespace Belrolio.Admin
 			string title = txtTitle.Text;
 			string cateid = ddlCategory.SelectedValue;
 			string demoURL = txtURL.Text;
-			string description2 = Request["description"];//fckeditor生成的textarea
+			string productDescription = Request["description"];//fckeditor生成的textarea
 			string price = txtPrice.Text;//价格
 			string qq = txtQQ.Text;
 			string tel = txtTel.Text;
@@ -170,7 +170,7 @@ namespace Belrolio.Admin
 			model.CategoryID = int.Parse(cateid);
 			model.ImgURL = FileAddress;
 			model.DemoURL = demoURL;
-			model.Description = description2;
+			model.Description = productDescription;
 			model.Price = int.Parse(price);
 			model.Status = int.Parse(ddlStatus.SelectedValue);
 			model.QQ = qq;

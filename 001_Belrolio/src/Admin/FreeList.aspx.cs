@@ -56,10 +56,10 @@ namespace Belrolio.Admin
 
             if (strPage.EndsWith("&"))
                 strPage = strPage.Substring(0, strPage.Length - 1);
-            BLL.Free p = new BLL.Free();
-            Repeater1.DataSource = p.GetList(20, this.p, strWhere, strOrder);
+            BLL.Free bll = new BLL.Free();
+            Repeater1.DataSource = bll.GetList(20, this.p, strWhere, strOrder);
 
-            PageStr = Tools.PageStr(20, this.p, p.GetCount(strWhere), "FreeList.aspx?" + strPage);
+            PageStr = Tools.PageStr(20, this.p, bll.GetCount(strWhere), "FreeList.aspx?" + strPage);
             Repeater1.DataBind();
         }
 
@@ -69,8 +69,8 @@ namespace Belrolio.Admin
 
             string id = Request.Form["id"];
             string sql = "";
-            string Action = (sender as Button).CommandArgument;
-            switch (Action)
+            string cmd = (sender as Button).CommandArgument;
+            switch (cmd)
             {
                 case "2"://删除选定
                     List<string> ids = new List<string>();
@@ -116,11 +116,11 @@ namespace Belrolio.Admin
         protected void btnDel_Click(object sender, EventArgs e)
         {
             string CommandArgument = (sender as LinkButton).CommandArgument;
-            BLL.Free p = new BLL.Free();
+            BLL.Free bll = new BLL.Free();
             int id = 0;
             if (int.TryParse(CommandArgument, out id))
             {
-                p.Delete(id);
+                bll.Delete(id);
             }
             Response.Redirect("FreeList.aspx", true);
         }

@@ -259,10 +259,10 @@ namespace Belrolio.Admin
         {
             string id = (sender as LinkButton).CommandArgument;
             Belrolio.BLL.Product bll = new Belrolio.BLL.Product();
-            int obj;
-            if (int.TryParse(id, out obj))
+            int productId;
+            if (int.TryParse(id, out productId))
             {
-                bll.Delete(obj);
+                bll.Delete(productId);
             }
             Response.Redirect("List.aspx", true);
         }

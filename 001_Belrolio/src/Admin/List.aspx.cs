@@ -174,8 +174,8 @@ namespace Belrolio.Admin
 
         protected void ddlCategory_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string cmd = "categoryid=" + ddlCategory.SelectedValue ;
-            MyBind(cmd, cmd + "&", "");
+            string strWhere = "categoryid=" + ddlCategory.SelectedValue ;
+            MyBind(strWhere, strWhere + "&", "");
         }
 
         protected void ddlStatus_SelectedIndexChanged(object sender, EventArgs e)

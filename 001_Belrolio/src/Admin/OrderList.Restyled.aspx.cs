@@ -25,25 +25,25 @@ namespace Belrolio.Admin
             {
                 int.TryParse(Request.QueryString["p"], out p);
                 
-                StringBuilder sb = new StringBuilder();
-                StringBuilder sb2 = new StringBuilder();
+                StringBuilder sbWhere = new StringBuilder();
+                StringBuilder sbPage = new StringBuilder();
 
                 string status = Request.QueryString["status"];
                 if( !string.IsNullOrEmpty(status))
                 {
                     if (status == "0")
-                        sb.Append(" and status=0 ");
+                        sbWhere.Append(" and status=0 ");
                     else
                     {
                         int statusValue;
                         int.TryParse(status, out statusValue);
-                        sb.Append(" and status=" + statusValue.ToString());
+                        sbWhere.Append(" and status=" + statusValue.ToString());
                     }
 
-                    sb2.Append("status="+status+"&");
+                    sbPage.Append("status="+status+"&");
                 }
 
-                MyBind(sb.ToString(), sb2.ToString(), "");
+                MyBind(sbWhere.ToString(), sbPage.ToString(), "");
             }
         }
         private void MyBind(string strWhere, string strPage, string strOrder)

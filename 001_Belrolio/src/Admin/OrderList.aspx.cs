@@ -21,20 +21,20 @@ namespace Belrolio.Admin
 			if (!IsPostBack)
 			{
 				int.TryParse(this.Request.QueryString["p"], out p);
-				StringBuilder strWhere = new StringBuilder();
-				StringBuilder strPage = new StringBuilder();
+				StringBuilder sbWhere = new StringBuilder();
+				StringBuilder sbPage = new StringBuilder();
 
 				string status = this.Request.QueryString["status"];
 				if (!string.IsNullOrEmpty(status))
 				{
 					int statusValue;
 					if (status == "0")
-						strWhere.Append(" and status=0 ");
+						sbWhere.Append(" and status=0 ");
 					else if (int.TryParse(status, out statusValue))
-						strWhere.Append(" and status=" + statusValue.ToString());
-					strPage.Append("status=" + status + "&");
+						sbWhere.Append(" and status=" + statusValue.ToString());
+					sbPage.Append("status=" + status + "&");
 				}
-				MyBind(strWhere.ToString(), strPage.ToString(), "");
+				MyBind(sbWhere.ToString(), sbPage.ToString(), "");
 			}
 		}
 
@@ -47,10 +47,10 @@ namespace Belrolio.Admin
 			if (strPage.EndsWith("&")) strPage = strPage.Substring(0, strPage.Length - 1);
 
 			Belrolio.BLL.Order bll = new Belrolio.BLL.Order();
-			Repeater1.DataSource = bll.GetList(20, p, strWhere.ToString(), strOrder);
+			Repeater1.DataSource = bll.GetList(20, p, strWhere, strOrder);
 
 			//“下一页”链接
-			PageStr = Tools.PageStr(20, p, bll.GetCount(strWhere.ToString()), "OrderList.aspx?" + strPage);
+			PageStr = Tools.PageStr(20, p, bll.GetCount(strWhere), "OrderList.aspx?" + strPage);
 
 			Repeater1.DataBind();
 		}

@@ -50,7 +50,7 @@ namespace Belrolio.Admin
             this.MyBind("", "", "");
             
             trAdd.Visible = false;
-            ClientScript.RegisterStartupScript(this.GetType(), "asdf", "alert('ok');", true);
+            ClientScript.RegisterStartupScript(this.GetType(), "tagAdded", "alert('ok');", true);
         }
         protected void Repeater1_ItemCommand(object source, RepeaterCommandEventArgs e)
         {
@@ -62,8 +62,8 @@ namespace Belrolio.Admin
                 int tagid = 0;
                 int.TryParse(id, out tagid);
                 bll.Delete(tagid);
-                BLL.ProductTags bll2 = new ProductTags();
-                bll2.TagDelete(tagid);
+                BLL.ProductTags bllProductTag = new ProductTags();
+                bllProductTag.TagDelete(tagid);
                 MyBind("", "", "");
             }
             else

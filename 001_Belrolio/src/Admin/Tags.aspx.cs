@@ -54,7 +54,7 @@ namespace Belrolio.Admin
 
             MyBind("", "", "");
             trAdd.Visible = false;
-            ClientScript.RegisterStartupScript(this.GetType(), "asdf", "alert('ok');", true);
+            ClientScript.RegisterStartupScript(this.GetType(), "tagAdded", "alert('ok');", true);
       
         }
         protected void Repeater1_ItemCommand(object source, RepeaterCommandEventArgs e)
@@ -68,8 +68,8 @@ namespace Belrolio.Admin
                 int.TryParse(tagid, out id);
                 bll.Delete(id);
 
-                Belrolio.BLL.ProductTag bll2 = new BLL.ProductTag();
-                bll2.TagDelete(id);
+                Belrolio.BLL.ProductTag bllProductTag = new BLL.ProductTag();
+                bllProductTag.TagDelete(id);
                 MyBind("", "", "");
             }
             else

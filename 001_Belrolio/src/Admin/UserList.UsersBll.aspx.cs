@@ -20,62 +20,62 @@ namespace Belrolio.Admin
             if (!IsPostBack)
             {
                 int.TryParse(Request.QueryString["p"], out p);
-                System.Text.StringBuilder strWher = new System.Text.StringBuilder();
-                System.Text.StringBuilder strPage = new System.Text.StringBuilder();
+                System.Text.StringBuilder sbWhere = new System.Text.StringBuilder();
+                System.Text.StringBuilder sbPage = new System.Text.StringBuilder();
                 string u_status = Request.QueryString["status"];
                 if (!string.IsNullOrEmpty(u_status))
                 {
                     if (u_status == "0")
-                        strWher.Append(" and userstatus>-1 ");
+                        sbWhere.Append(" and userstatus>-1 ");
                     else
                     {
                         int status;
                         if (int.TryParse(u_status, out status))
-                            strWher.Append(" and userstatus=" + status);
+                            sbWhere.Append(" and userstatus=" + status);
                     }
-                    strPage.Append("status=" + u_status + "&");
+                    sbPage.Append("status=" + u_status + "&");
                 }
-                string u_order = Request.QueryString["searchtype"];
-                if (!string.IsNullOrEmpty(u_order))
+                string searchtype = Request.QueryString["searchtype"];
+                if (!string.IsNullOrEmpty(searchtype))
                 {
-                    if (u_order == "0")
+                    if (searchtype == "0")
                     {
-                        strWher.Append(" and username like '%" + Tools.FilterSql(Request.QueryString["username"]) + "%' ");
-                        strPage.Append("username=" + Tools.FilterSql(Request.QueryString["username"]) + "&");
+                        sbWhere.Append(" and username like '%" + Tools.FilterSql(Request.QueryString["username"]) + "%' ");
+                        sbPage.Append("username=" + Tools.FilterSql(Request.QueryString["username"]) + "&");
                     }
-                    else if (u_order == "1")
+                    else if (searchtype == "1")
                     {
-                        strWher.Append(" and email like '%" + Tools.FilterSql(Request.QueryString["email"]) + "%' ");
-                        strPage.Append("email=" + Tools.FilterSql(Request.QueryString["email"]) + "&");
+                        sbWhere.Append(" and email like '%" + Tools.FilterSql(Request.QueryString["email"]) + "%' ");
+                        sbPage.Append("email=" + Tools.FilterSql(Request.QueryString["email"]) + "&");
                     }
 
-                    strPage.Append("searchtype=" + u_order + "&");
+                    sbPage.Append("searchtype=" + searchtype + "&");
                 }
-                string u_order2 = Request.QueryString["order"];
+                string strOrder = Request.QueryString["order"];
                 //排序类型
-                if (!string.IsNullOrEmpty(u_order2))
+                if (!string.IsNullOrEmpty(strOrder))
                 {
-                    strPage.Append("order=" + u_order2 + "&");
-                    switch (u_order2)
+                    sbPage.Append("order=" + strOrder + "&");
+                    switch (strOrder)
                     {
                         case "1":
-                            u_order2 = " regtime desc";
+                            strOrder = " regtime desc";
                             break;
                         case "2":
-                            u_order2 = " lastlogintime desc";
+                            strOrder = " lastlogintime desc";
                             break;
                         case "3":
-                            u_order2 = " logintimes desc";
+                            strOrder = " logintimes desc";
                             break;
                         case "4":
-                            u_order2 = " balance desc";
+                            strOrder = " balance desc";
                             break;
                         default:
-                            u_order2 = "";
+                            strOrder = "";
                             break;
                     }
                 }
-                MyBind(strWher.ToString(), strPage.ToString(), u_order2);
+                MyBind(sbWhere.ToString(), sbPage.ToString(), strOrder);
 
             }
         }
@@ -95,13 +95,13 @@ namespace Belrolio.Admin
             }
             uids = idList.Count > 0 ? string.Join(",", idList.ToArray()) : "0";
             string sql = "";
-            string cz = (sender as Button).CommandArgument;  //获取点击那个按钮
-            switch (cz)
+            string cmd = (sender as Button).CommandArgument;  //获取点击那个按钮
+            switch (cmd)
             {
                 case "-1":
                 case "0":
                 case "1":
-                    sql = "update belrolio_users set userstatus=" + cz + " where userid in (" + uids + ")";
+                    sql = "update belrolio_users set userstatus=" + cmd + " where userid in (" + uids + ")";
                     break;
                 case "2":
                     sql = "delete from belrolio_users where userid in (" + uids + ")";
@@ -129,52 +129,52 @@ namespace Belrolio.Admin
 
         protected void ddlStatus_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string sql = ddlStatus.SelectedValue == "0" ? " userstatus>-1 " : "userstatus=" + ddlStatus.SelectedValue;
-            MyBind(sql, "status=" + ddlStatus.SelectedValue + "&", "");
+            string strWhere = ddlStatus.SelectedValue == "0" ? " userstatus>-1 " : "userstatus=" + ddlStatus.SelectedValue;
+            MyBind(strWhere, "status=" + ddlStatus.SelectedValue + "&", "");
         }
 
         protected void ddlOrder_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string sql = ddlOrder.SelectedValue;
-            switch (sql)
+            string strOrder = ddlOrder.SelectedValue;
+            switch (strOrder)
             {
                 case "1":
-                    sql = " regtime desc";
+                    strOrder = " regtime desc";
                     break;
                 case "2":
-                    sql = " lastlogintime desc";
+                    strOrder = " lastlogintime desc";
                     break;
                 case "3":
-                    sql = " logintimes desc";
+                    strOrder = " logintimes desc";
                     break;
                 case "4":
-                    sql = " balance desc";
+                    strOrder = " balance desc";
                     break;
             }
-            MyBind("", "", sql);
+            MyBind("", "", strOrder);
         }
 
         protected void Button4_Click(object sender, EventArgs e)
         {
-            System.Text.StringBuilder strWher = new System.Text.StringBuilder();
-            System.Text.StringBuilder strPage = new System.Text.StringBuilder();
-            string u_order = ddlSearchType.SelectedValue;
-            if (!string.IsNullOrEmpty(u_order))
+            System.Text.StringBuilder sbWhere = new System.Text.StringBuilder();
+            System.Text.StringBuilder sbPage = new System.Text.StringBuilder();
+            string searchtype = ddlSearchType.SelectedValue;
+            if (!string.IsNullOrEmpty(searchtype))
             {
-                if (u_order == "0")
+                if (searchtype == "0")
                 {
-                    strWher.Append(" and username like '%" + Tools.FilterSql(txtKeyWords.Text) + "%' ");
-                    strPage.Append("username=" + Tools.FilterSql(txtKeyWords.Text) + "&");
+                    sbWhere.Append(" and username like '%" + Tools.FilterSql(txtKeyWords.Text) + "%' ");
+                    sbPage.Append("username=" + Tools.FilterSql(txtKeyWords.Text) + "&");
                 }
-                else if (u_order == "1")
+                else if (searchtype == "1")
                 {
-                    strWher.Append(" and email like '%" + Tools.FilterSql(txtKeyWords.Text) + "%' ");
-                    strPage.Append("email=" + Tools.FilterSql(txtKeyWords.Text) + "&");
+                    sbWhere.Append(" and email like '%" + Tools.FilterSql(txtKeyWords.Text) + "%' ");
+                    sbPage.Append("email=" + Tools.FilterSql(txtKeyWords.Text) + "&");
                 }
 
-                strPage.Append("searchtype=" + u_order + "&");
+                sbPage.Append("searchtype=" + searchtype + "&");
             }
-            MyBind(strWher.ToString(), strPage.ToString(), "");
+            MyBind(sbWhere.ToString(), sbPage.ToString(), "");
         }
 
         protected void btnDel_Click(object sender, EventArgs e)

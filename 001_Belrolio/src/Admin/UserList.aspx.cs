@@ -106,11 +106,11 @@ namespace Belrolio.Admin
 
         protected void ButtonClick(object sender, EventArgs e)
         {
-            string userls = Request.Form["userid"];
+            string userIds = Request.Form["userid"];
             string ids = "";
-            if (!string.IsNullOrEmpty(userls))
+            if (!string.IsNullOrEmpty(userIds))
             {
-                foreach (string item in userls.Split(','))
+                foreach (string item in userIds.Split(','))
                 {
                     int id;
                     if (int.TryParse(item.Trim(), out id))
@@ -119,7 +119,7 @@ namespace Belrolio.Admin
                     }
                 }
             }
-            userls = ids.Length > 0 ? ids : "0";
+            userIds = ids.Length > 0 ? ids : "0";
             string sql="";
             string s= (sender as Button).CommandArgument;
             switch (s)
@@ -127,10 +127,10 @@ namespace Belrolio.Admin
                 case "-1":
                 case "0":
                 case "1":
-                    sql = "update belrolio_users set userstatus=" + s + " where userid in (" +userls + ")";
+                    sql = "update belrolio_users set userstatus=" + s + " where userid in (" +userIds + ")";
                     break;
                 case "2":
-                    sql = "delete from belrolio_users where userid in (" + userls + ")";
+                    sql = "delete from belrolio_users where userid in (" + userIds + ")";
                     break;
             }
             DbHelperOle.ExecuteSql(sql);

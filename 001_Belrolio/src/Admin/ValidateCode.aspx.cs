@@ -6,7 +6,7 @@ using System.IO;
 namespace Belrolio.Admin
 {
     /// <summary>
-    /// 验证码图片: 四位数字, 存入 Session["sdf"], 由 login.aspx 核对
+    /// 验证码图片: 四位数字, 存入 Session["ValidateCode"], 由 login.aspx 核对
     /// </summary>
     public class ValidateCode : System.Web.UI.Page
     {
@@ -14,7 +14,7 @@ namespace Belrolio.Admin
         {
             Random rnd = new Random();
             string code = rnd.Next(10000).ToString("0000");
-            Session["sdf"] = code;
+            Session["ValidateCode"] = code;
 
             using (Bitmap bmp = new Bitmap(72, 26))
             using (Graphics g = Graphics.FromImage(bmp))

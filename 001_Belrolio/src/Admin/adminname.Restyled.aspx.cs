@@ -50,7 +50,7 @@ namespace Belrolio.Admin {
             Belrolio.BLL.Admin bll = new Belrolio.BLL.Admin();
             if (bll.Exists(txtName.Text.Trim()))
             {
-                ClientScript.RegisterStartupScript(GetType(), "aswedf", "alert('该帐号已经存在！');", true);
+                ClientScript.RegisterStartupScript(GetType(), "accountExists", "alert('该帐号已经存在！');", true);
             }
             else
             {
@@ -60,7 +60,7 @@ namespace Belrolio.Admin {
                 model.UserName = txtName.Text.Trim();
                 bll.Add(model);
                 MyBind();
-                ClientScript.RegisterStartupScript(GetType(), "asdf", "alert('ok');", true);
+                ClientScript.RegisterStartupScript(GetType(), "accountAdded", "alert('ok');", true);
             }
         }
 
@@ -73,11 +73,11 @@ namespace Belrolio.Admin {
             {
                 model.Password = DEncrypt.Encrypt(txtPass01.Text);
                 bll.Update(model);
-                ClientScript.RegisterStartupScript(GetType(), "asdf", "alert('修改成功');", true);
+                ClientScript.RegisterStartupScript(GetType(), "passwordChanged", "alert('修改成功');", true);
             }
             else
             {
-                ClientScript.RegisterStartupScript(GetType(), "asdf", "alert('原密码输入错误');", true);
+                ClientScript.RegisterStartupScript(GetType(), "wrongOldPassword", "alert('原密码输入错误');", true);
             }
         }
 

@@ -36,7 +36,7 @@ namespace Belrolio.Admin
              BLL.Admin bll = new BLL.Admin();
             if (bll.Exists(txtName.Text.Trim()))
             {
-                ClientScript.RegisterStartupScript(GetType(), "aswedf", "alert('该帐号已经存在！');", true);
+                ClientScript.RegisterStartupScript(GetType(), "accountExists", "alert('该帐号已经存在！');", true);
             }
             else
             {
@@ -47,7 +47,7 @@ namespace Belrolio.Admin
 
                 bll.Add(admin);
                 MyBind();
-                ClientScript.RegisterStartupScript(GetType(), "asdf", "alert('ok');", true);
+                ClientScript.RegisterStartupScript(GetType(), "accountAdded", "alert('ok');", true);
             }
         }
 
@@ -60,11 +60,11 @@ namespace Belrolio.Admin
             {
                 admin.Password = Common.DEncrypt.DEncrypt.Encrypt(txtPass01.Text);
                 bll.Update(admin);
-                ClientScript.RegisterStartupScript(GetType(), "asdf", "alert('修改成功');", true);
+                ClientScript.RegisterStartupScript(GetType(), "passwordChanged", "alert('修改成功');", true);
             }
             else
             {
-                ClientScript.RegisterStartupScript(GetType(), "asdf", "alert('原密码输入错误');", true);
+                ClientScript.RegisterStartupScript(GetType(), "wrongOldPassword", "alert('原密码输入错误');", true);
             }
         }
 

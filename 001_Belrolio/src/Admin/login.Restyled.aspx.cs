@@ -31,13 +31,13 @@ namespace Belrolio.Admin
 
         protected void log_Click(object sender, EventArgs e)
         {
-            if (Session["sdf"] == null || userVer.Text.Trim().ToLower() != Session["sdf"].ToString().ToLower())
+            if (Session["ValidateCode"] == null || userVer.Text.Trim().ToLower() != Session["ValidateCode"].ToString().ToLower())
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "ab", "alert('验证码错误');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "wrongCode", "alert('验证码错误');", true);
             }
             else
             {
-                Session.Remove("sdf");
+                Session.Remove("ValidateCode");
                 Belrolio.BLL.Admin bll = new Belrolio.BLL.Admin();
                 Belrolio.Model.Admin model = bll.GetModel(username.Text.Trim());
                 if (model != null && model.Password == DEncrypt.Encrypt(pws.Text))
@@ -52,7 +52,7 @@ namespace Belrolio.Admin
                 }
                 else
                 {
-                    ClientScript.RegisterStartupScript(this.GetType(), "arb", "alert('登录失败，您的登录尝试已经被记录！');", true);
+                    ClientScript.RegisterStartupScript(this.GetType(), "loginFailed", "alert('登录失败，您的登录尝试已经被记录！');", true);
                 }
             }
         }

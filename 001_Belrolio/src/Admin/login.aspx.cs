@@ -30,14 +30,14 @@ namespace Belrolio.Admin
 
         protected void log_Click(object sender, EventArgs e)
         {
-            bool blIsVerify = Session["sdf"] == null || userVer.Text.Trim().ToLower() != Session["sdf"].ToString().ToLower();
+            bool codeWrong = Session["ValidateCode"] == null || userVer.Text.Trim().ToLower() != Session["ValidateCode"].ToString().ToLower();
 
-            if (blIsVerify)
+            if (codeWrong)
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "ab", "alert('验证码错误');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "wrongCode", "alert('验证码错误');", true);
                 return;
             }
-            Session.Remove("sdf");
+            Session.Remove("ValidateCode");
             BLL.Admin blAdmin = new BLL.Admin();
 
             Model.Admin madmin = blAdmin.GetModel(username.Text.Trim());
@@ -46,17 +46,17 @@ namespace Belrolio.Admin
 
                 FormsAuthentication.SetAuthCookie(username.Text, true);
 
-                HttpCookie h12Admin = new HttpCookie("12ymadmin");
+                HttpCookie cookie = new HttpCookie("12ymadmin");
 
-                h12Admin.Values["key"] = madmin.UserName;
-                h12Admin.Expires = System.DateTime.Now.AddMinutes(30);
-                System.Web.HttpContext.Current.Response.AppendCookie(h12Admin);
+                cookie.Values["key"] = madmin.UserName;
+                cookie.Expires = System.DateTime.Now.AddMinutes(30);
+                System.Web.HttpContext.Current.Response.AppendCookie(cookie);
 
                 Response.Redirect("index.aspx", true);
             }
             else
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "arb", "alert('登录失败，您的登录尝试已经被记录！');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "loginFailed", "alert('登录失败，您的登录尝试已经被记录！');", true);
             }
         }
     }

@@ -27,12 +27,12 @@ namespace Belrolio.User
             Model.User model = bll.GetModel(this.UserID);
             if (Common.DEncrypt.DESEncrypt.Encrypt(txtOldPass.Text) != model.Password)
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "dsf", "alert('旧密码输入的不正确，请重新输入！');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "wrongOldPassword", "alert('旧密码输入的不正确，请重新输入！');", true);
                 return;
             }
             model.Password = Common.DEncrypt.DESEncrypt.Encrypt(this.txtNewPass.Text);
             bll.Update(model);
-            ClientScript.RegisterStartupScript(this.GetType(), "dsf", "alert('密码修改成功！');", true);
+            ClientScript.RegisterStartupScript(this.GetType(), "passwordChanged", "alert('密码修改成功！');", true);
         }
     }
 }

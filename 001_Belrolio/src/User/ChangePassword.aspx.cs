@@ -28,13 +28,13 @@ namespace Belrolio.User
             Belrolio.Model.User mu = bll.GetModelByCache(this.UserID, true);
             if (Belrolio.Common.DEncrypt.DESEncrypt.Encrypt(this.txtOldPass.Text) != mu.Password)
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "dsf", "alert('旧密码输入的不正确，请重新输入！');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "wrongOldPassword", "alert('旧密码输入的不正确，请重新输入！');", true);
             }
             else
             {
                 mu.Password = Belrolio.Common.DEncrypt.DESEncrypt.Encrypt(this.txtNewPass.Text);
                 bll.Update(mu);
-                ClientScript.RegisterStartupScript(this.GetType(), "dsf", "alert('密码修改成功！');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "passwordChanged", "alert('密码修改成功！');", true);
             }
         }
     }

@@ -16,9 +16,9 @@ namespace Belrolio.User
                 int p;
                 int.TryParse(Request.QueryString["p"], out p);
                 if (p < 1) p = 1;
-                BLL.Effect e2 = new BLL.Effect();
-                Repeater1.DataSource = e2.GetList(30, p, "uid=" + UserID, "");
-                PageStr = Common.Tools.PageStr(30, p, e2.GetCount("uid=" + UserID), "/user/effects.aspx?");
+                BLL.Effect bll = new BLL.Effect();
+                Repeater1.DataSource = bll.GetList(30, p, "uid=" + UserID, "");
+                PageStr = Common.Tools.PageStr(30, p, bll.GetCount("uid=" + UserID), "/user/effects.aspx?");
                 Repeater1.DataBind();
 
             }

@@ -54,7 +54,7 @@ namespace Belrolio.User {
             model.Question = txtQuestion.Text.Trim();
             model.Answer = txtAnswer.Text.Trim();
             bll.Update(model);
-            ClientScript.RegisterStartupScript(GetType(), "dsfa", "alert('修改成功！');", true);
+            ClientScript.RegisterStartupScript(GetType(), "infoSaved", "alert('修改成功！');", true);
         }
     }
 }

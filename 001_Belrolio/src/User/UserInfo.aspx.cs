@@ -42,7 +42,7 @@ namespace Belrolio.User
             m.Question = txtQuestion.Text.Trim();
             m.Answer = txtAnswer.Text.Trim();
             u.Update(m);
-            ClientScript.RegisterStartupScript(this.GetType(), "dsfa", "alert('修改成功！');", true);
+            ClientScript.RegisterStartupScript(this.GetType(), "infoSaved", "alert('修改成功！');", true);
 
         }
     }

@@ -66,16 +66,16 @@ namespace Belrolio.User
 
             string strFile = FileUpload.Save(out imgDesc);
 
-            string[] strs = txtImgURL.Text.Trim().Split('|');
-            string[] strs2 = txtImgDesc.Text.Trim().Split('|');
-            if (strs.Length != 0 && strs.Length == strs2.Length)
+            string[] imgUrls = txtImgURL.Text.Trim().Split('|');
+            string[] imgDescs = txtImgDesc.Text.Trim().Split('|');
+            if (imgUrls.Length != 0 && imgUrls.Length == imgDescs.Length)
             {
-                for (int i = 0; i < strs.Length; i++)
+                for (int i = 0; i < imgUrls.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(strs[i]))
+                    if (!string.IsNullOrEmpty(imgUrls[i]))
                     {
-                        strFile += strs[i] + "|";
-                        imgDesc += strs2[i] + "|";
+                        strFile += imgUrls[i] + "|";
+                        imgDesc += imgDescs[i] + "|";
                     }
                 }
             }

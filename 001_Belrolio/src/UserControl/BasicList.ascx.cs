@@ -43,23 +43,23 @@ namespace Belrolio.UserControl
         {
             if (Products == null || Products.Count == 0)
             {
-                HtmlGenericControl span = new HtmlGenericControl("center");
-                span.InnerText = "没有符合条件的相关信息！";
-                PLBasicList.Controls.Add(span);
+                HtmlGenericControl notice = new HtmlGenericControl("center");
+                notice.InnerText = "没有符合条件的相关信息！";
+                PLBasicList.Controls.Add(notice);
             }
             else
             {
                 string theme = Request.QueryString["theme"];
-                string forder;
+                string folder;
                 if (!string.IsNullOrEmpty(theme) && IsThemeName(theme))
                 {
-                    forder = theme;
+                    folder = theme;
                 }
                 else
                 {
-                    forder = SiteConfig.Instance.ConfigInfo.Theme;
+                    folder = SiteConfig.Instance.ConfigInfo.Theme;
                 }
-                string loadname = SiteConfig.Instance.ConfigInfo.InstallDir+"themes/" + forder + "/" + ViewName;
+                string loadname = SiteConfig.Instance.ConfigInfo.InstallDir+"themes/" + folder + "/" + ViewName;
                 
                 foreach (ProductBase p in Products)
                 {

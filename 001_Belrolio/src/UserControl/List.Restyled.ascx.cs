@@ -51,10 +51,10 @@ namespace Belrolio.UserControl
                 }
                 //从当前请求中尝试获得模板名称
                 string name = !string.IsNullOrEmpty(theme) ? theme : SiteConfig.Instance.ConfigInfo.Theme;
-                string ViewName = SiteConfig.Instance.ConfigInfo.InstallDir + "themes/" + name + "/" + this.ViewName;
+                string viewPath = SiteConfig.Instance.ConfigInfo.InstallDir + "themes/" + name + "/" + this.ViewName;
                 for (int i = 0; i < Products.Count; i++)
                 {
-                    ListView view = (ListView)LoadControl(ViewName);
+                    ListView view = (ListView)LoadControl(viewPath);
                     view.Product = Products[i];
                     //是否要交换颜色
                     if (i % 2 == 1 && !string.IsNullOrEmpty(CssText2))

@@ -46,11 +46,11 @@ namespace Belrolio.UserControl
 					PostTheme = null;//主题名只能是themes下的单个目录名
 				}
 				string Theme = string.IsNullOrEmpty(PostTheme) ? SiteConfig.Instance.ConfigInfo.Theme : PostTheme;//当前所用主题
-				string ViewName = SiteConfig.Instance.ConfigInfo.InstallDir + "themes/" + Theme + "/" + this.ViewName;//视图名
+				string viewPath = SiteConfig.Instance.ConfigInfo.InstallDir + "themes/" + Theme + "/" + this.ViewName;//视图名
 
 				for (int i = 0; i < Products.Count; i++)
 				{
-					Belrolio.UI.ListView view = (Belrolio.UI.ListView)LoadControl(ViewName);
+					Belrolio.UI.ListView view = (Belrolio.UI.ListView)LoadControl(viewPath);
 					view.Product = Products[i];
 					if (i % 2 == 1 && !string.IsNullOrEmpty(CssText2))
 						view.CssText = CssText2;

@@ -37,11 +37,11 @@ namespace Belrolio.ascx
 					PostTheme = null;//主题名只能是themes下的单个目录名
 				}
 				string Theme = string.IsNullOrEmpty(PostTheme) ? SiteConfig.Instance.ConfigInfo.Theme : PostTheme;//当前所用主题
-				string ViewName = SiteConfig.Instance.ConfigInfo.InstallDir + "themes/" + Theme + "/TagsListView.ascx";//视图名
+				string viewPath = SiteConfig.Instance.ConfigInfo.InstallDir + "themes/" + Theme + "/TagsListView.ascx";//视图名
 				Random r = new Random();
 				foreach (Tag t in Tags)
 				{
-					Belrolio.UI.TagsListView view = (Belrolio.UI.TagsListView)LoadControl(ViewName);
+					Belrolio.UI.TagsListView view = (Belrolio.UI.TagsListView)LoadControl(viewPath);
 					view.Tag = t;
 
 					if (Random == true)
