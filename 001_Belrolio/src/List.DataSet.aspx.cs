@@ -53,7 +53,7 @@ namespace Belrolio
             strwhere += " and CategoryID=" + ClassID.ToString();
 
             List1.CssText = "l_list";
-            List1.CssText2 = "l_list bg_color";
+            List1.AlternateCssText = "l_list bg_color";
             List1.DescriptionSize = 150;
             List1.Products = bllProduct.GetList(10, (pageIndex == 0 ? 1 : pageIndex),strwhere);
             PageStr = Tools.PageStr(10,pageIndex, bllProduct.GetCount(strwhere), "/List.aspx?i=" + ClassID.ToString(),"/" + ClassID.ToString() + "/");

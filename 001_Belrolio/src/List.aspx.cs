@@ -61,7 +61,7 @@ namespace Belrolio
 
 			//源码列表
 			List1.CssText = "l_list";
-			List1.CssText2 = "l_list bg_color";
+			List1.AlternateCssText = "l_list bg_color";
 			List1.DescriptionSize = 150;
 			List1.Products = bll.GetList(10, (index == 0 ? 1 : index), str, "");
 

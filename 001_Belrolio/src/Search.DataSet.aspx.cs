@@ -41,7 +41,7 @@ namespace Belrolio
             }
 
             List1.CssText = "l_list";
-            List1.CssText2 = "l_list bg_color";
+            List1.AlternateCssText = "l_list bg_color";
             List1.DescriptionSize = 150;
             if (p == 0)
                 p = 1;

@@ -40,7 +40,7 @@ namespace Belrolio
 			}
 
 			List1.CssText = "l_list";
-			List1.CssText2 = "l_list bg_color";
+			List1.AlternateCssText = "l_list bg_color";
 			List1.DescriptionSize = 150;
 			if (index == 0) index = 1;
 			List1.Products = bll.GetList(10, index, strWhere.ToString(), "");

@@ -15,7 +15,7 @@ namespace Belrolio.UserControl
     {
         public List<Product> Products;
         public string CssText = "l_list";
-        public string CssText2 = "l_list bg_color";
+        public string AlternateCssText = "l_list bg_color";
         public int DescriptionSize = 80;
         StringBuilder sbHt = new StringBuilder();
     }

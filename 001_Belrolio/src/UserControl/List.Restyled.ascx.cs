@@ -24,7 +24,7 @@ namespace Belrolio.UserControl
         /// </summary>
         public string ViewName = "ListView.ascx";
         public string CssText;
-        public string CssText2;
+        public string AlternateCssText;
         #endregion
 
         protected System.Web.UI.WebControls.PlaceHolder PLBasicList;
@@ -57,8 +57,8 @@ namespace Belrolio.UserControl
                     ListView view = (ListView)LoadControl(viewPath);
                     view.Product = Products[i];
                     //是否要交换颜色
-                    if (i % 2 == 1 && !string.IsNullOrEmpty(CssText2))
-                        view.CssText = CssText2;
+                    if (i % 2 == 1 && !string.IsNullOrEmpty(AlternateCssText))
+                        view.CssText = AlternateCssText;
                     else
                         view.CssText = CssText;
 

@@ -18,7 +18,7 @@ namespace Belrolio.UserControl
 		public int DescriptionSize = 0;
 		public string ViewName = "ListView.ascx";
 		public string CssText = null;//奇数时
-		public string CssText2 = null;//偶数时
+		public string AlternateCssText = null;//偶数时
 		protected void Page_Load(object sender, EventArgs e)
 		{
 			BindProducts();//绑定资讯
@@ -52,8 +52,8 @@ namespace Belrolio.UserControl
 				{
 					Belrolio.UI.ListView view = (Belrolio.UI.ListView)LoadControl(viewPath);
 					view.Product = Products[i];
-					if (i % 2 == 1 && !string.IsNullOrEmpty(CssText2))
-						view.CssText = CssText2;
+					if (i % 2 == 1 && !string.IsNullOrEmpty(AlternateCssText))
+						view.CssText = AlternateCssText;
 					else
 						view.CssText = CssText;
 					view.TitleSize = TitleSize;
